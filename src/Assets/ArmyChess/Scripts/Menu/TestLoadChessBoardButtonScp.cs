@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace ArmyChess
+{
+    public class TestLoadChessBoardButtonScp : MonoBehaviour 
+    {
+        private string filePath;
+        private ChessBoardScp chessBoardScp;
+
+        void Start()
+        {
+            filePath = Application.persistentDataPath + "/ChessBoardRecord_Test.txt";
+            chessBoardScp = GameObject.Find("ChessBoard").GetComponent<ChessBoardScp>();
+        }
+
+        public void Click()
+        {
+            chessBoardScp.Load(filePath);
+        }
+    }
+}

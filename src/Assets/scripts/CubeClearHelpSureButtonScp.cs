@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CubeClearHelpSureButtonScp : MonoBehaviour {
+
+    public void Click()
+    {
+        transform.parent.gameObject.SetActive(false);
+    }
+}
