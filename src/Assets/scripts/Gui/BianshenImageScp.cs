@@ -1,4 +1,4 @@
-using PieceScp;
+using static PieceScp;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

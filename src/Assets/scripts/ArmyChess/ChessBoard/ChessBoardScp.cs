@@ -33,7 +33,7 @@ public class ChessBoardScp : MonoBehaviour
 
     public enum ENCAMPMENT 
     {
-        DABENYIN, XINGYIN, PUTONGYIN, DITIEZHAN, 
+        DABENYIN, XINGYIN, PUTONGYIN, DITIEZHAN, ZHEN
     };
     // 3: 地铁站 0: 大本营 1: 行营 2: 普通营
     static ENCAMPMENT[,] encampmentPosition = {
@@ -388,6 +388,8 @@ public class ChessBoardScp : MonoBehaviour
                         virtualChessBoard.ChangePiece(vPiece, newVPiece);
                     }
                 }
+                // 开局变换不可悔棋
+                virtualChessBoard.stepStack.Clear();
             }
             // 让子翻棋，红方让子
             if (gameMode == GameStarterScp.GAMEMODE.JUNQI_RANGZIFANQI)
@@ -751,6 +753,7 @@ public class ChessBoardScp : MonoBehaviour
         SaveChessBoard();
 
         SetActive(true);
+        GameOver();
     }
 
     public void MovePiece(int rowFrom, int colFrom, int rowTo, int colTo, int compare)

@@ -401,6 +401,15 @@ namespace AIScp
             rangziCntRed = Int32.Parse(rangziCntRedStr);
             rangziCntBlue = Int32.Parse(rangziCntBlueStr);
             undoCntPlayer = Int32.Parse(undoCntPlayerStr);
+            // 棋子总数（炸弹翻棋、百变翻棋会改变）
+            if (arr.Length > 8)
+            {
+                foreach (string ele in arr[8].Split(';'))
+                {
+                    string[] totle = ele.Split(',');
+                    pieceTotleNum[(PieceScp.CAMP)Enum.Parse(typeof(PieceScp.CAMP), totle[0])][(PieceScp.ROLE)Enum.Parse(typeof(PieceScp.ROLE), totle[1])] = Int32.Parse(totle[2]);
+                }
+            }
             for (int row = 0; row < rowNum; row++)
             {
                 for (int col = 0; col < colNum; col++)
@@ -2826,7 +2835,15 @@ namespace AIScp
             }
             string campPlayerStr = campPlayer.ToString();
             string campAIStr = campAI.ToString();
-            string result = String.Join(";", list.ToArray()) + "|" + campPlayerStr + "|" + campAIStr + "|" + bianshengCntRed + "|" + bianshengCntBlue + "|" + rangziCntRed + "|" + rangziCntBlue + "|" + undoCntPlayer;
+            var totleList = new List<string>();
+            foreach (KeyValuePair<PieceScp.CAMP, Dictionary<PieceScp.ROLE, int>> ele in pieceTotleNum)
+            {
+                foreach (KeyValuePair<PieceScp.ROLE, int> ext in ele.Value)
+                {
+                    totleList.Add(ele.Key + "," + ext.Key + "," + ext.Value);
+                }
+            }
+            string result = String.Join(";", list.ToArray()) + "|" + campPlayerStr + "|" + campAIStr + "|" + bianshengCntRed + "|" + bianshengCntBlue + "|" + rangziCntRed + "|" + rangziCntBlue + "|" + undoCntPlayer + "|" + String.Join(";", totleList.ToArray());
             return result;
         }
     }
