@@ -1,6 +1,5 @@
 using UnityEngine;
 using ToolsScp;
-using DS_Util;
 
 namespace ToolsScp
 {

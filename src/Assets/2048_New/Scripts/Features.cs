@@ -168,13 +168,13 @@ namespace home
         public static void RecordRateTime()
         {
             string key = GetKey(STATCATE.RATETIME);
-            stat[key] = CubeClear.ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
+            stat[key] = ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
             Save();
         }
         public static int GetRateTimeInterval()
         {
             string key = GetKey(STATCATE.RATETIME);
-            int cur = CubeClear.ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
+            int cur = ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
             return stat.ContainsKey(key) ? (cur-stat[key]) : cur;
         }
 
@@ -235,13 +235,13 @@ namespace home
         public static void RecordAdsTime()
         {
             string key = GetKey(STATCATE.ADSTIME);
-            stat[key] = CubeClear.ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
+            stat[key] = ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
             Save();
         }
         public static int GetAdsTimeInterval()
         {
             string key = GetKey(STATCATE.ADSTIME);
-            int cur = CubeClear.ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
+            int cur = ToolsScp.Tools.GetTimeStamp(System.DateTime.Now);
             return stat.ContainsKey(key) ? (cur - stat[key]) : cur;
         }
     }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CubeClear.ToolsScp;
+using ToolsScp;
 namespace CubeClear
 {
     public class BluePrintModScp : MonoBehaviour
