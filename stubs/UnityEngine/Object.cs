@@ -1,0 +1,172 @@
+// Stand-in for UnityEngine.Object, GameObject, Component, Behaviour, MonoBehaviour: the object model with
+// Unity's messages (Awake, OnEnable, Start, Update, ...), activation, destruction, Find and Instantiate.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        string _name;
+        internal bool destroyed;
+        public virtual string name { get => _name; set => _name = value; }
+        internal Object ShallowCopy() => (Object)MemberwiseClone();
+        public int GetInstanceID() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
+        public override bool Equals(object o) => o is Object b ? this == b : o == null && destroyed;
+        public override int GetHashCode() => base.GetHashCode();
+        public override string ToString() => name + " (" + GetType().Name + ")";
+
+        public static void Destroy(Object obj) => Destroy(obj, 0);
+        public static void Destroy(Object obj, float t) { if (obj) Runtime.Destroy(obj, t); }
+        public static void DestroyImmediate(Object obj) { if (obj) Runtime.DestroyNow(obj); }
+        public static void DontDestroyOnLoad(Object obj)
+        {
+            var go = obj as GameObject ?? (obj as Component)?.gameObject;
+            if (go) go.transform.root.gameObject.keep = true;
+        }
+        public static T Instantiate<T>(T original) where T : Object => (T)Runtime.Clone(original, null, false, default, default);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Runtime.Clone(original, parent, false, default, default);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Runtime.Clone(original, parent, worldPositionStays, default, default);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Runtime.Clone(original, null, true, position, rotation, true);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Runtime.Clone(original, parent, true, position, rotation, true);
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Runtime.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfFlag = true, keep, isAsset, wasActive;
+        public string tag = "Untagged";
+        public int layer;
+        public Transform transform { get; }
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        internal GameObject(string name, bool asset)
+        {
+            this.name = name;
+            isAsset = asset;
+            transform = new RectTransform();
+            transform.gameObject = this;
+            components.Add(transform);
+            if (!asset) Runtime.roots.Add(this);
+            wasActive = !asset;
+        }
+        public GameObject gameObject => this;
+        public bool activeSelf => activeSelfFlag;
+        public bool activeInHierarchy => !isAsset && !destroyed && activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public void SetActive(bool value)
+        {
+            if (activeSelfFlag == value) return;
+            activeSelfFlag = value;
+            Runtime.RefreshActive(this);
+        }
+        public bool CompareTag(string t) => tag == t;
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type)
+        {
+            foreach (var c in components)
+                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            // An engine component (Text, Image, AudioSource, ...) that the scene would have held is added on lookup.
+            if (type.Assembly == typeof(GameObject).Assembly && !type.IsAbstract && typeof(Component).IsAssignableFrom(type))
+                return AddComponent(type);
+            return null;
+        }
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
+            Runtime.Subtree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.gameObject = this;
+            components.Add(c);
+            Runtime.Added(c);
+            return c;
+        }
+
+        public static GameObject Find(string name) => Runtime.Find(name);
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+        public static GameObject[] FindGameObjectsWithTag(string tag) =>
+            Runtime.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+    }
+
+    public class Component : Object
+    {
+        GameObject go;
+        public GameObject gameObject { get => go; internal set => go = value; }
+        public Transform transform => go.transform;
+        public override string name { get => go.name; set => go.name = value; }
+        public string tag { get => go.tag; set => go.tag = value; }
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type t) => go.GetComponent(t);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>()
+        {
+            for (var t = transform; t != null; t = t.parent)
+                foreach (var c in t.gameObject.components) if (c is T x) return x;
+            return default;
+        }
+        public bool CompareTag(string t) => go.tag == t;
+    }
+
+    public class Behaviour : Component
+    {
+        bool _enabled = true;
+        public bool enabled
+        {
+            get => _enabled;
+            set { if (_enabled == value) return; _enabled = value; Runtime.EnabledChanged(this); }
+        }
+        public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, started, enabledCalled;
+        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            var c = new Coroutine { owner = this, routine = routine };
+            coroutines.Add(c);
+            Runtime.Step(c);
+            return c;
+        }
+        public Coroutine StartCoroutine(string methodName) =>
+            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+        public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.Where(c => c.routine == routine).ToList()) c.Stop(); }
+        public void StopCoroutine(Coroutine c) { c?.Stop(); }
+        public void StopAllCoroutines() { foreach (var c in coroutines.ToList()) c.Stop(); }
+        public void Invoke(string methodName, float time) =>
+            StartCoroutine(Runtime.InvokeLater(this, methodName, time));
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class ScriptableObject : Object { }
+
+    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string h) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+}
