@@ -143,16 +143,20 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.Video
 {
-    public class VideoClip : Object { }
+    public class VideoClip : Object { public double length => 3; }
+    // Plays nothing: a clip "plays" for its length in simulated time.
     public class VideoPlayer : Behaviour
     {
         public VideoClip clip;
         public string url;
         public bool isLooping, playOnAwake;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
+        float endAt = -1;
+        public bool isPrepared => true;
+        public Texture texture => new Texture2D { name = clip?.name };
+        public bool isPlaying => Time.time < endAt;
+        public void Play() => endAt = Time.time + (float)(clip?.length ?? 0);
+        public void Stop() => endAt = -1;
+        public void Pause() => endAt = -1;
         public void Prepare() { }
     }
 }
