@@ -27,28 +27,28 @@ public class ToolsStatisticsDimButtonScp : MonoBehaviour
 
     public static Dictionary<home.GameStarterScp.GAMEMODE, Dictionary<Dimension, int>> gameScoreThreshold = new Dictionary<home.GameStarterScp.GAMEMODE, Dictionary<Dimension, int>>()
     {
-        {home.GameStarterScp.GAMEMODE._1234,
+        {home.GameStarterScp.GAMEMODE.CUBECLEAR_BAIBIAN,
          new Dictionary<Dimension, int>(){
           {Dimension.DAY, 200},
           {Dimension.WEEK, 500},
           {Dimension.MONTH, 1000},
           {Dimension.HISTORY, 2000}
          }},
-        {home.GameStarterScp.GAMEMODE._1235,
+        {home.GameStarterScp.GAMEMODE.CUBECLEAR_LIUBIAN,
          new Dictionary<Dimension, int>(){
           {Dimension.DAY, 200},
           {Dimension.WEEK, 500},
           {Dimension.MONTH, 1000},
           {Dimension.HISTORY, 2000}
          }},
-        {home.GameStarterScp.GAMEMODE._1236,
+        {home.GameStarterScp.GAMEMODE.CUBECLEAR_BAOSHI,
          new Dictionary<Dimension, int>(){
           {Dimension.DAY, 2000},
           {Dimension.WEEK, 5000},
           {Dimension.MONTH, 10000},
           {Dimension.HISTORY, 20000}
          }},
-        {home.GameStarterScp.GAMEMODE._1237,
+        {home.GameStarterScp.GAMEMODE.CUBECLEAR_XIAOMIEFANGKUAI,
          new Dictionary<Dimension, int>(){
           {Dimension.DAY, 2000},
           {Dimension.WEEK, 5000},
@@ -125,7 +125,7 @@ public class ToolsStatisticsDimButtonScp : MonoBehaviour
                 break;
             case Dimension.HISTORY:
                 tsStart = 0;
-                tsEnd = Tools.GetTimeStamp(DateTime.Now);
+                tsEnd = Tools.GetTimeStamp(DateTime.Now) + 1;
                 break;
         }
 

@@ -46,7 +46,7 @@ public class ToolsStatisticsImgScp : MonoBehaviour {
         {
             Transform btnTr = this.transform.Find("Close");
             if(btnTr)
-                btnTr.gameObject.SetActive(false);
+                btnTr.gameObject.SetActive(true);
         }
 
         // restore previous image if close this image window without any actions

@@ -98,6 +98,7 @@ namespace CubeClear {
                 = transform.Find("BluePrintModMiddleFour");
             bluePrintModDict[GameStarterScp.GAMEMODE.CUBECLEAR_BAIBIAN][BluePrintScp.BluePrintLocation.RIGHT] 
                 = transform.Find("BluePrintModRightFour");
+            bluePrintModDict[GameStarterScp.GAMEMODE.CUBECLEAR_BAOSHI] = bluePrintModDict[GameStarterScp.GAMEMODE.CUBECLEAR_BAIBIAN];
             bluePrintModDict[GameStarterScp.GAMEMODE.CUBECLEAR_LIUBIAN][BluePrintScp.BluePrintLocation.LEFT] 
                 = transform.Find("BluePrintModLeftSix");
             bluePrintModDict[GameStarterScp.GAMEMODE.CUBECLEAR_LIUBIAN][BluePrintScp.BluePrintLocation.MIDDLE] 
