@@ -568,7 +568,12 @@ namespace CubeClear
                 if (empty > 0 && (lineBest == null || empty < lineBest.FindAll(c => cells[c].IsEmpty()).Count))
                     lineBest = line;
             }
-            int colour = System.Array.IndexOf(count, Mathf.Max(count));
+            int colour = 0;
+            for (int i = 1; i < count.Length; i++)
+            {
+                if (count[i] > count[colour])
+                    colour = i;
+            }
             List<Vector2Int> empties = lineBest.FindAll(c => cells[c].IsEmpty());
             for (int i = 0; i < Mathf.Min(3, empties.Count); i++)
             {

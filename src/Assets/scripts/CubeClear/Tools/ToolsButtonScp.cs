@@ -38,10 +38,10 @@ namespace CubeClear
             {
                 LanguageBase.SetLanguage_RawImage(giftImg.Find(string.Format("AwardToggle{0}/Label", i)));
             }
-            foreach (string name in new string[] { "ToolsGiftUseButton", "ToolsGiftWaitButton", "ToolsGiftGiveupButton" })
+            foreach (string button in new string[] { "ToolsGiftUseButton", "ToolsGiftWaitButton", "ToolsGiftGiveupButton" })
             {
-                LanguageBase.SetLanguage_Image(giftImg.Find(name));
-                giftImg.Find(name).GetComponent<Button>().onClick.AddListener(delegate ()
+                LanguageBase.SetLanguage_Image(giftImg.Find(button));
+                giftImg.Find(button).GetComponent<Button>().onClick.AddListener(delegate ()
                 {
                     giftImg.gameObject.SetActive(false);
                 });
