@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 namespace Language
 {
-    public class LanguageBase
+    public static class LanguageBase
     {
         static LanguageBase()
         {
@@ -1009,7 +1009,7 @@ namespace Language
             }
         }
 
-        static public void SetLanguage_Text(Transform trans , string type = null , params object[] args)
+        static public void SetLanguage_Text(this Transform trans , string type = null , params object[] args)
         {
             string nameMap = (type == null) ?
                 GetLanguage(trans) : GetLanguage(trans , type);

@@ -29,11 +29,11 @@ namespace home
                     SudokuCalendarScp calendar = GetCalendar();
                     calendar.Show(gameMode, date);
                     return;
-                case GameStarterScp.GAMEMODE.SUDOKU_EASY:
-                case GameStarterScp.GAMEMODE.SUDOKU_NORMAL:
-                case GameStarterScp.GAMEMODE.SUDOKU_HARD:
-                case GameStarterScp.GAMEMODE.SUDOKU_ZHUANJIA:
-                case GameStarterScp.GAMEMODE.SUDOKU_EVIL:
+                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_RONGYI:
+                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_PUTONG:
+                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_KUNNAN:
+                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_DASHI:
+                case GameStarterScp.GAMEMODE.SUDOKU_SHARE:
                     SudokuLevelScp level = GetLevel();
                     level.Show(gameMode, date);
                     return;

@@ -32,7 +32,7 @@ namespace Sudoku
 
             GameRecorderScp gameRecorder = GameRecorderScp.GetGameRecorder();
 
-            List<Triple<string, int, int>> calendar = SudokuCalendarBoardScp.GetDaysOfMonth(month);
+            IEnumerable<Triple<string, int, int>> calendar = SudokuCalendarBoardScp.GetDaysOfMonth(month);
             foreach (Triple<string, int, int> se in calendar)
             {
                 total += 1;

@@ -35,7 +35,7 @@ namespace Sudoku
                     }
                 case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_PUTONG:
                 case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_RONGYI:
-                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_ZHONGDENG:
+                case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_DASHI:
                 case GameStarterScp.GAMEMODE.SUDOKU_XIUXIAN_KUNNAN:
                 case GameStarterScp.GAMEMODE.SUDOKU_SHARE:
                     {

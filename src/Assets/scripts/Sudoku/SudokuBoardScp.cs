@@ -268,7 +268,6 @@ namespace Sudoku
 			{
 				gameSaveQuitSignal = true;
 				gameSaveThr.Join();//等待进程推出
-				gameSaveThr.Abort();
 				gameSaveThr = null;
 			}
 		}
@@ -556,6 +555,8 @@ namespace Sudoku
 			gridRect.localPosition = gridHorizontalPosition[curHorizontalSeg];
 			sudokuId = id;
 			numAnswer = data2;
+			clickRowCol = new Vector2Int(-1, -1);//新题清除选中和撤消记录
+			toolsUndoScp.Clear();
 			if (numPrefArr != null)
 			{
 				for (int i = 0; i < rowNum; ++i)
@@ -679,7 +680,7 @@ namespace Sudoku
 		private void Click(int row, int col)
 		{
 			//参数不合法则返回
-			if (row < 0 || col < 0)
+			if (row < 0 || col < 0 || row >= rowNum || col >= colNum)
 			{
 				return;
 			}

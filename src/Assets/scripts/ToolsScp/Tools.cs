@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace ToolsScp
 {
-    public class Tools
+    public static class Tools
     {
         public static T Max<T>(List<T> ls) where T : IComparable<T>
         {
@@ -125,7 +125,7 @@ namespace ToolsScp
             return String.Join("_", _keys.ToArray());
         }
 
-        public static void SetRectTransformSize(RectTransform trans, Vector2 newSize) {
+        public static void SetRectTransformSize(this RectTransform trans, Vector2 newSize) {
             Vector2 oldSize = trans.rect.size;
             Vector2 deltaSize = newSize - oldSize;
             trans.offsetMin = trans.offsetMin - new Vector2(deltaSize.x * trans.pivot.x, deltaSize.y * trans.pivot.y);
