@@ -874,7 +874,10 @@ namespace Language
         static public LanguageType GetLanguage()
         {
             LanguageType type = LanguageType.CH;
-
+            if (File.Exists(GetRecordFilePath()))
+            {
+                type = (LanguageType)Enum.Parse(typeof(LanguageType) , File.ReadAllText(GetRecordFilePath() , System.Text.Encoding.UTF8));
+            }
             return type;
         }
 

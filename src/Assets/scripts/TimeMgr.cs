@@ -198,7 +198,7 @@ public class TimeMgr : MonoBehaviour
     void Start()
     {
         DontDestroyOnLoad(this);
-        StartCoroutine(SendGet(url));
+        if (url != null) StartCoroutine(SendGet(url));
         StartCoroutine(SaveTime());
         if (IsClear)
         {
@@ -298,10 +298,10 @@ public class TimeMgr : MonoBehaviour
         }
         else
         {
-            if ((Hour > 1 && Minute >= 30) || Hour > 2)
+            if (!CallBack.IsHoliday && ((Hour > 0 && Minute >= 30) || Hour > 1))
             {
                 SetHealthTime(false);
-                WarnDialog.OpenWarnDialog("您已在线超过1.5个小时，您是未成年人，今天是非节假日，已到达游戏时间上限。请下线休息，做适当运动。", true);
+                if (IsEnalbeGame) WarnDialog.OpenWarnDialog("您已在线超过1.5个小时，您是未成年人，今天是非节假日，已到达游戏时间上限。请下线休息，做适当运动。", true);
                 discout = 0.5f;
                 SetHealthTime(false);
                 IsEnalbeGame = false;
@@ -325,18 +325,14 @@ public class TimeMgr : MonoBehaviour
     /// <returns></returns>
     public string SecondToHour(int total)
     {
-        Minute = System.Convert.ToInt64(total);
-        if (Minute >= 60)
-        {
-            Hour = Minute / 60;
-            Minute %= 60;
-        }
+        Hour = total / 60;
+        Minute = total % 60;
         return  Hour + "小时" + Minute + "分钟" + second + "秒";
     }
 
     public float timeOff =1;
 
-    string url = "http://203.0.113.10/APPController.txt";
+    string url = Environment.GetEnvironmentVariable("APP_CONTROLLER_URL"); // 死开关地址(设置), 如 http://<server>/APPController.txt
 
 
     /// <summary>

@@ -37,6 +37,11 @@ public class WarnDialog : MonoBehaviour {
                 go.gameObject.SetActive(false);
                 });
         }
+        else
+        {
+            go.transform.Find("Button").GetComponent<Button>().onClick.RemoveAllListeners();
+            go.transform.Find("Button").GetComponent<Button>().onClick.AddListener(() => go.gameObject.SetActive(false));
+        }
         
         if (text)
         {

@@ -65,7 +65,7 @@ namespace home
 
 
             LanguageBase.LanguageType currentType = LanguageBase.GetLanguage();
-            PlayerPrefs.SetString("language_type", LanguageBase.LanguageType.CH.ToString());
+            PlayerPrefs.SetString("language_type", currentType.ToString());
 
             ScreenScale screenScale = ScreenScale.S_Other;
             float height_width = 1f*Screen.height / Screen.width;
@@ -97,6 +97,7 @@ namespace home
                 }
             }
             PlayerPrefs.SetString("screen_scale", screenScale.ToString());
+            TimeMgr.CreateTimeMgr();
         }
 
         // Start is called before the first frame update
