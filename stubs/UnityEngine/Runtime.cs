@@ -49,6 +49,7 @@ namespace UnityEngine
             Input.Clear();
         }
 
+        public static IReadOnlyList<GameObject> Roots => roots.ToList();
         public static GameObject NewAsset(string name) => new GameObject(name, true);
         public static void AddResource(string path, Object asset) => resources[path] = asset;
 
