@@ -16,7 +16,9 @@ namespace Host
         public static bool Build(string scene)
         {
             if (!All.TryGetValue(scene, out var table)) return false;
-            table(new SceneBuilder());
+            var b = new SceneBuilder();
+            WarnDialogPrefab(b);  // for TimeMgr, which lives on through every scene (issue 6)
+            table(b);
             return true;
         }
     }

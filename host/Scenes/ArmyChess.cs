@@ -66,7 +66,7 @@ namespace Host
             b.Put<UndoButtonScp>("Canvas/UndoButton");
             b.Put<CanvasScp>("Canvas");
             b.Obj("CanvasRate");
-            // CanvasRate: issue 6
+            CanvasRate(b);
 
             b.Put<ChessBoardScp>("ChessBoard", s => { s.piecePrefab = piece.transform; s.arrowPrefab = arrow.transform; }, tag: "ChessBoard");
         }

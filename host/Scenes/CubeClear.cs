@@ -74,7 +74,7 @@ namespace Host
                 b.Put<GameOverImgScp>(canvas + "/GameOverImg", active: false);
                 Statistics(b, canvas + "/GameOverImg/GameOverStatisticModImg/GameOverStatisticImg");
             }
-            // CanvasRate: issue 6
+            CanvasRate(b);
 
             World(b, "CubeClear/BoardFour", 0, 0.6f);
             b.Put<CubeClearBoardScp>("CubeClear/BoardFour", s => s.cubePref = cube);

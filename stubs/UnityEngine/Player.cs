@@ -125,7 +125,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static Object Load(string path) => Load(path, path.IndexOf("video", StringComparison.OrdinalIgnoreCase) >= 0 ? typeof(Video.VideoClip) : typeof(Texture2D));
+        public static Object Load(string path) => Runtime.resources.TryGetValue(path, out var o) ? o : Load(path, path.IndexOf("video", StringComparison.OrdinalIgnoreCase) >= 0 ? typeof(Video.VideoClip) : typeof(Texture2D));
         public static Object Load(string path, Type type)
         {
             if (Runtime.resources.TryGetValue(path, out var o)) return type.IsInstanceOfType(o) ? o : null;

@@ -275,7 +275,7 @@ public class TimeMgr : MonoBehaviour
     {
         PlayerPrefs.SetInt(todayKey, totalMinutes);
         NativeHandle.OnlineTime(IntervalMinutes);
-        TimeSpan = 0;
+        TimeSpan -= IntervalMinutes * 60;
     }
 
     void Update()
