@@ -69,6 +69,7 @@ namespace Tests
                 Assert.Equal(six ? 61 : 64, show.Split('\n').Count(l => l.StartsWith(Board(mode) + "/Cube_")));
                 Assert.DoesNotContain(six ? "BoardFour" : "BoardSix", show);
                 Assert.Equal(3, show.Split('\n').Count(l => l.StartsWith("CubeClear/BluePrint") && l.Contains("Cube0")));
+                Assert.Empty(Runtime.Exceptions);
             }
         }
 
@@ -86,6 +87,7 @@ namespace Tests
             Assert.True(Cell(mode, 6, 6).IsEmpty());
             Drag(p, mode, "Left", 0, 0);
             Assert.False(Cell(mode, 2, 2).IsEmpty());
+            Assert.EndsWith("place", GameObject.Find("VoicePlay").GetComponent<AudioSource>().Played.Last());
             Assert.Equal(-1, Piece("Left", -2).shape);
             Drag(p, mode, "Middle", 1, 1); // on a filled cell: back
             Assert.Equal(0, Piece("Middle", -2).shape);
@@ -208,6 +210,7 @@ namespace Tests
             p.Do("click Canvas/ToolsGiftImg/ToolsGiftUseButton");
             p.Do("wait 2");
             Assert.Contains("\"1\"", p.Do("show Canvas/ToolsGiftButton/Number"));
+            Assert.Empty(Runtime.Exceptions);
         }
 
         [Fact]

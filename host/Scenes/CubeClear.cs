@@ -8,27 +8,26 @@ namespace Host
     {
         // The scene `CubeClear`: the project's scripts on their objects, with their inspector values.
         // World objects lie on the XZ plane (the root is scaled to the screen in CubeClearBGScp.Start), the
-        // camera looks down; the UI canvases use a camera that maps UI positions (pixels) to themselves.
+        // camera looks down; both canvases use a camera that maps UI positions (pixels) to themselves.
         static void CubeClear(SceneBuilder b)
         {
             Camera main = b.Put<Camera>("Main Camera", c => c.orthographic = true, tag: "MainCamera");
             main.transform.position = new Vector3(0, 10, 0);
             main.transform.rotation = Quaternion.Euler(90, 0, 0);
             b.Put<MainCameraScp>("Main Camera");
-            Camera uiCamera = b.Put<Camera>("UICamera", c => { c.orthographic = true; c.orthographicSize = b.Height / 2f; });
-            uiCamera.transform.position = new Vector3(b.Width / 2f, b.Height / 2f, -10);
-            b.Put<VoicePlayScp>("VoicePlay", v =>
+            Camera uiCamera = b.Put<Camera>("Canvas/UICamera", c => { c.orthographic = true; c.orthographicSize = b.Height / 2f; });
+            uiCamera.transform.localPosition = new Vector3(0, 0, -10);
+            b.Put<VoicePlayScp>("VoicePlay", v =>  // the home's one goes on instead when the game is started from it
             {
-                v.acTouch = new AudioClip { name = "Audio/touch" };
-                v.acCubeClearPlace = new AudioClip { name = "Audio/CubeClear/place" };
-                v.acCubeClearClear = new AudioClip { name = "Audio/CubeClear/clear" };
-                v.acCubeClearLose = new AudioClip { name = "Audio/CubeClear/lose" };
+                v.acTouch = Resources.Load<AudioClip>("Audio/touch");
+                v.acCubeClearLose = Resources.Load<AudioClip>("Audio/cubeclear_lose");
+                v.acCubeClearPlace = Resources.Load<AudioClip>("Audio/cubeclear_place");
+                v.acCubeClearClear = Resources.Load<AudioClip>("Audio/cubeclear_clear");
             }, tag: "VoicePlay");
 
             GameObject cube = b.Prefab("Cube");
             b.Put<CubeClearPieceScp>(cube, "");
 
-            b.Put<CubeClearBGScp>("CubeClear");
             foreach (string canvas in new string[] { "Canvas", "Canvas2" })
             {
                 b.Put<Canvas>(canvas, c => c.worldCamera = uiCamera);
@@ -75,6 +74,8 @@ namespace Host
                 Statistics(b, canvas + "/GameOverImg/GameOverStatisticModImg/GameOverStatisticImg");
             }
             // CanvasRate: issue 6
+
+            b.Put<CubeClearBGScp>("CubeClear"); // after the canvases: the UI starts before the board
 
             World(b, "CubeClear/BoardFour", 0, 0.6f);
             b.Put<CubeClearBoardScp>("CubeClear/BoardFour", s => s.cubePref = cube);

@@ -373,6 +373,8 @@ namespace CubeClear
                 }
                 RoundBoardScp roundBoard = ui.Find("RoundBoard").GetComponent<RoundBoardScp>();
                 roundBoard.gameObject.SetActive(true);
+                roundBoard.GetComponent<RawImage>().color = Color.white; // HideAfterWhile faded the banner
+                roundBoard.transform.Find("Info").GetComponent<Text>().color = Color.white;
                 roundBoard.SetLevel(level);
                 roundBoard.SetInfo();
                 roundBoard.HideAfterWhile();
