@@ -440,6 +440,13 @@ namespace CubeClear
             }
         }
 
+        // 退出时未结束的一局也存入记录
+        void OnApplicationQuit()
+        {
+            if (!isGameOver && score > 0)
+                SaveScore();
+        }
+
         // 本局分数存入记录: 近期保留 31 天, 历史保留前 7 名
         private void SaveScore()
         {
