@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using CubeClear;
 using AudioControl;
 
@@ -31,17 +32,17 @@ namespace Host
             foreach (string canvas in new string[] { "Canvas", "Canvas2" })
             {
                 b.Put<Canvas>(canvas, c => c.worldCamera = uiCamera);
-                UI(b, canvas + "/ScoreCurrent", -300, 820);
+                CubeClearUI(b, canvas + "/ScoreCurrent", -300, 820);
                 b.Put<ScoreScp>(canvas + "/ScoreCurrent");
-                UI(b, canvas + "/ScoreHighest", 300, 820);
+                CubeClearUI(b, canvas + "/ScoreHighest", 300, 820);
                 b.Put<ScoreScp>(canvas + "/ScoreHighest");
-                UI(b, canvas + "/ScoreLevel", -300, 720);
+                CubeClearUI(b, canvas + "/ScoreLevel", -300, 720);
                 b.Put<ScoreScp>(canvas + "/ScoreLevel", s => s.scoreBoardNum = 2);
-                UI(b, canvas + "/ScorePass", 300, 720);
+                CubeClearUI(b, canvas + "/ScorePass", 300, 720);
                 b.Put<ScoreScp>(canvas + "/ScorePass");
-                UI(b, canvas + "/ScoreBar", 0, 640);
+                CubeClearUI(b, canvas + "/ScoreBar", 0, 640);
                 b.Put<ScoreBarScp>(canvas + "/ScoreBar");
-                UI(b, canvas + "/ScoreInfoText", 0, 580);
+                CubeClearUI(b, canvas + "/ScoreInfoText", 0, 580);
                 b.Put<RoundBoardScp>(canvas + "/RoundBoard", active: false).transform.localPosition = new Vector3(0, 115, 0);
                 b.Put<ScoreScp>(canvas + "/RoundBoard/ScoreLevel", s => s.scoreBoardNum = 2);
                 b.Put<PraiseImgScp>(canvas + "/PraiseImg", active: false).transform.localPosition = new Vector3(0, 115, 0);
@@ -51,19 +52,21 @@ namespace Host
                 for (int i = 0; i < tools.Length; i++)
                 {
                     ToolsButtonScp.ToolsType type = (ToolsButtonScp.ToolsType)i;
-                    UI(b, canvas + "/Tools" + tools[i] + "Button", -450 + 150 * i, -400);
+                    CubeClearUI(b, canvas + "/Tools" + tools[i] + "Button", -450 + 150 * i, -400);
                     b.Put<ToolsButtonScp>(canvas + "/Tools" + tools[i] + "Button", t => t.toolsType = type);
+                    b.Put<Button>(canvas + "/Tools" + tools[i] + "Button");
                 }
-                UI(b, canvas + "/ToolsGiftButton", 450, -400);
+                CubeClearUI(b, canvas + "/ToolsGiftButton", 450, -400);
                 b.Put<ToolsButtonScp>(canvas + "/ToolsGiftButton", t => { t.toolsType = ToolsButtonScp.ToolsType.TOOLS_HAMMER; t.number = 0; });
-                UI(b, canvas + "/ToolsStatisticsButton", -450, 900);
-                UI(b, canvas + "/ToolsPauseButton", 450, 900);
+                b.Put<Button>(canvas + "/ToolsGiftButton");
+                CubeClearUI(b, canvas + "/ToolsStatisticsButton", -450, 900);
+                CubeClearUI(b, canvas + "/ToolsPauseButton", 450, 900);
                 b.Obj(canvas + "/ToolsOverClueImg", active: false).transform.localPosition = new Vector3(0, -250, 0);
                 b.Obj(canvas + "/ToolsGiftImg", active: false);
                 b.Obj(canvas + "/ToolsUndoImg", active: false);
                 b.Put<ToolsUndoSureButtonScp>(canvas + "/ToolsUndoImg/ToolsUndoSureButton");
                 b.Obj(canvas + "/ToolsStatisticsImg", active: false);
-                Statistics(b, canvas + "/ToolsStatisticsImg");
+                CubeClearChart(b, canvas + "/ToolsStatisticsImg");
                 b.Obj(canvas + "/ToolsPauseImg", active: false);
                 b.Put<ToolsVoiceButtonScp>(canvas + "/ToolsPauseImg/ToolsVoiceButton");
                 b.Obj(canvas + "/ToolsPauseImg/CubeClearHelpButton/CubeClearHelpImg", active: false);
@@ -71,23 +74,23 @@ namespace Host
                 b.Put<VideoBGScp>(canvas + "/VideoBG", active: false);
                 b.Put<TipsVideoScp>(canvas + "/VideoBG/TipsVideo");
                 b.Put<GameOverImgScp>(canvas + "/GameOverImg", active: false);
-                Statistics(b, canvas + "/GameOverImg/GameOverStatisticModImg/GameOverStatisticImg");
+                CubeClearChart(b, canvas + "/GameOverImg/GameOverStatisticModImg/GameOverStatisticImg");
             }
             // CanvasRate: issue 6
 
             b.Put<CubeClearBGScp>("CubeClear"); // after the canvases: the UI starts before the board
 
-            World(b, "CubeClear/BoardFour", 0, 0.6f);
+            CubeClearWorld(b, "CubeClear/BoardFour", 0, 0.6f);
             b.Put<CubeClearBoardScp>("CubeClear/BoardFour", s => s.cubePref = cube);
-            World(b, "CubeClear/BoardSix", 0, 0.6f);
+            CubeClearWorld(b, "CubeClear/BoardSix", 0, 0.6f);
             b.Put<CubeClearBoardScp>("CubeClear/BoardSix", s => { s.cubePref = cube; s.isSix = true; });
             string[] locations = { "Left", "Middle", "Right" };
             for (int i = 0; i < locations.Length; i++)
             {
                 BluePrintScp.BluePrintLocation location = (BluePrintScp.BluePrintLocation)i;
-                World(b, "CubeClear/BluePrintMod" + locations[i] + "Four", -3 + 3 * i, -3.2f);
+                CubeClearWorld(b, "CubeClear/BluePrintMod" + locations[i] + "Four", -3 + 3 * i, -3.2f);
                 b.Put<BluePrintModScp>("CubeClear/BluePrintMod" + locations[i] + "Four");
-                World(b, "CubeClear/BluePrintMod" + locations[i] + "Six", -3 + 3 * i, -3.2f);
+                CubeClearWorld(b, "CubeClear/BluePrintMod" + locations[i] + "Six", -3 + 3 * i, -3.2f);
                 b.Put<BluePrintModScp>("CubeClear/BluePrintMod" + locations[i] + "Six");
                 b.Put<BluePrintScp>("CubeClear/BluePrint" + locations[i], s => s.location = location);
             }
@@ -98,21 +101,19 @@ namespace Host
         }
 
         // a UI object at (x, y) pixels from the screen centre
-        static void UI(SceneBuilder b, string path, float x, float y)
+        static void CubeClearUI(SceneBuilder b, string path, float x, float y)
         {
             b.Obj(path).transform.localPosition = new Vector3(x, y, 0);
         }
 
         // a world object at (x, z) in the root's 10 x 10 screen space
-        static GameObject World(SceneBuilder b, string path, float x, float z)
+        static void CubeClearWorld(SceneBuilder b, string path, float x, float z)
         {
-            GameObject obj = b.Obj(path);
-            obj.transform.localPosition = new Vector3(x, 0, z);
-            return obj;
+            b.Obj(path).transform.localPosition = new Vector3(x, 0, z);
         }
 
         // a statistics chart with its four period buttons
-        static void Statistics(SceneBuilder b, string path)
+        static void CubeClearChart(SceneBuilder b, string path)
         {
             b.Put<ToolsStatisticsImgScp>(path);
             string[] dims = { "Day", "Week", "Month", "History" };
