@@ -11,10 +11,10 @@ namespace Host
             HomeScene(b);
             foreach (string canvas in new[] { "Canvas", "Canvas2" })
             {
-                b.Put<CubeClearBaibianButtonScp>(canvas + "/MainDialog/CubeClearBaibianButton");
-                b.Put<CubeClearLiubianButtonScp>(canvas + "/MainDialog/CubeClearLiubianButton");
-                b.Put<CubeClearBaoshiButtonScp>(canvas + "/MainDialog/CubeClearBaoshiButton");
-                b.Put<CubeClearXiaomiefangkuaiButtonScp>(canvas + "/MainDialog/CubeClearXiaomiefangkuaiButton");
+                HomeButton<CubeClearBaibianButtonScp>(b, canvas + "/MainDialog/CubeClearBaibianButton");
+                HomeButton<CubeClearLiubianButtonScp>(b, canvas + "/MainDialog/CubeClearLiubianButton");
+                HomeButton<CubeClearBaoshiButtonScp>(b, canvas + "/MainDialog/CubeClearBaoshiButton");
+                HomeButton<CubeClearXiaomiefangkuaiButtonScp>(b, canvas + "/MainDialog/CubeClearXiaomiefangkuaiButton");
             }
         }
     }

@@ -14,10 +14,10 @@ namespace Host
             HomeScene(b);
             foreach (string canvas in new[] { "Canvas", "Canvas2" })
             {
-                b.Put<ArmyChessClassicalButtonScp>(canvas + "/MainDialog/ArmyChessClassicalButton");
-                b.Put<ArmyChessZhadanButtonScp>(canvas + "/MainDialog/ArmyChessZhadanButton");
-                b.Put<ArmyChessRangziButtonScp>(canvas + "/MainDialog/ArmyChessRangziButton");
-                b.Put<ArmyChessBaibianButtonScp>(canvas + "/MainDialog/ArmyChessBaibianButton");
+                HomeButton<ArmyChessClassicalButtonScp>(b, canvas + "/MainDialog/ArmyChessClassicalButton");
+                HomeButton<ArmyChessZhadanButtonScp>(b, canvas + "/MainDialog/ArmyChessZhadanButton");
+                HomeButton<ArmyChessRangziButtonScp>(b, canvas + "/MainDialog/ArmyChessRangziButton");
+                HomeButton<ArmyChessBaibianButtonScp>(b, canvas + "/MainDialog/ArmyChessBaibianButton");
             }
         }
 
@@ -44,8 +44,15 @@ namespace Host
                 v.acCubeClearPlace = Clip("cubeclear_place");
                 v.acCubeClearClear = Clip("cubeclear_clear");
             }, tag: "VoicePlay");
-            b.Put<VoiceSwitchScp>("Canvas/VoiceSwitch");
-            b.Put<VoiceSwitchScp>("Canvas2/VoiceSwitch");
+            HomeButton<VoiceSwitchScp>(b, "Canvas/VoiceSwitch");
+            HomeButton<VoiceSwitchScp>(b, "Canvas2/VoiceSwitch");
+        }
+
+        // A button of the home: its Button and the script whose Click the scene wires to it.
+        static void HomeButton<T>(SceneBuilder b, string path) where T : MonoBehaviour
+        {
+            b.Put<UnityEngine.UI.Button>(path);
+            b.Put<T>(path);
         }
     }
 }
