@@ -19,8 +19,13 @@ namespace Host
             Application.OpenedUrls.Clear();
             Screen.width = width;
             Screen.height = height;
-            Application.persistentDataPath = dataDir ?? Path.Combine(Path.GetTempPath(), "games-host-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Application.persistentDataPath);
+            if (dataDir == null)  // a fresh data folder: the one of this process, emptied (the code keeps its path in statics)
+            {
+                dataDir = Path.Combine(Path.GetTempPath(), "games-host-" + Environment.ProcessId);
+                if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
+            }
+            Application.persistentDataPath = dataDir;
+            Directory.CreateDirectory(dataDir);
             PlayerPrefs.Reload();
             Runtime.SceneBuilder = SceneTables.Build;
             Runtime.BuildScenes = new List<string> { firstScene, firstScene, "ArmyChess", "CubeClear", "Sudoku" };

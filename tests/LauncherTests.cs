@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Ads;
 using Host;
 using home;
@@ -14,8 +13,7 @@ namespace Tests
 {
     public class LauncherTests
     {
-        // StatisticScp takes the path of Statistic.txt once, from the data folder of the first run in the process
-        static string StatFile => (string)typeof(StatisticScp).GetField("filePath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static string StatFile => Path.Combine(Application.persistentDataPath, "Statistic.txt");
 
         static string Prefs(params string[] keys) => string.Join("|", keys.Select(k => PlayerPrefs.GetString(k)));
 
@@ -102,7 +100,7 @@ namespace Tests
         {
             new Player("Junqi");
             File.WriteAllText(StatFile, "JUNQI_BAIBIANFANQI_WIN:7;JUNQI_BAIBIANFANQI_DRAW:2");
-            Player p = new Player("Junqi");
+            Player p = new Player("Junqi", dataDir: Application.persistentDataPath);
             Assert.Equal(7, StatisticScp.GetWin(GAMEMODE.JUNQI_BAIBIANFANQI));
             Assert.Equal(2, StatisticScp.GetDraw(GAMEMODE.JUNQI_BAIBIANFANQI));
             int lost = StatisticScp.GetLose(GAMEMODE.JUNQI_BAIBIANFANQI);
