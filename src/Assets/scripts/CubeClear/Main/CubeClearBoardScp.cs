@@ -71,7 +71,7 @@ namespace CubeClear
             ui = GameObject.Find(bgScp.screenScale == AppEntryScp.ScreenScale.S_4_3 ? "Canvas2" : "Canvas").transform;
             LoadScore();
 
-            cellSize = Screen.width / 1000.0f;
+            cellSize = Mathf.Min(Screen.width, Screen.height * 0.5625f) / 1000.0f; // 16:9 或更窄: 屏宽的 1/10
             int min = isSix ? -radiusSix : 0;
             int max = isSix ? radiusSix : sizeFour - 1;
             float centre = isSix ? 0 : (sizeFour - 1) / 2.0f;
@@ -331,7 +331,7 @@ namespace CubeClear
             }
         }
 
-        public int GetPassScore(int _level)
+        private int GetPassScore(int _level)
         {
             return 300 * _level;
         }
