@@ -99,9 +99,8 @@ namespace Tests
         [Fact]
         public void C3_FullLinesClearWithScoreAndPraise_BestScoreKept()
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cubeclear-" + System.Guid.NewGuid());
             GAMEMODE mode = GAMEMODE.CUBECLEAR_BAIBIAN;
-            Player p = Start(mode, dir);
+            Player p = Start(mode);
             for (int x = 1; x < 8; x++)
             {
                 Cell(mode, x, 0).SetColour(2);
@@ -120,7 +119,7 @@ namespace Tests
             Drag(p, mode, "Left", 1, 0);
             Assert.True(GameObject.Find("Canvas/GameOverImg").activeSelf);
 
-            p = Start(mode, dir);
+            p = Start(mode, Application.persistentDataPath); // the app run again on the same data
             Assert.Equal(32, GameObject.Find("Canvas/ScoreHighest").GetComponent<ScoreScp>().GetScore());
             Assert.Equal(0, GameObject.Find("Canvas/ScoreCurrent").GetComponent<ScoreScp>().GetScore());
         }
