@@ -80,7 +80,7 @@ namespace Host
         string Press(string[] a, int n, Func<GameObject, string> act)
         {
             if (a.Length < n) return "usage: " + a[0] + " PATH" + (n > 2 ? " N" : "");
-            var go = GameObject.Find(a[1]);
+            var go = Runtime.Lookup(a[1]);
             if (go == null || !go.activeInHierarchy) return "not on screen: " + a[1];
             var r = act(go);
             Frames(1);
@@ -120,7 +120,7 @@ namespace Host
             if (path == null) tops = RootObjects();
             else
             {
-                var go = GameObject.Find(path);
+                var go = Runtime.Lookup(path);
                 if (go == null || !go.activeInHierarchy) return "not on screen: " + path;
                 tops = new[] { go };
             }

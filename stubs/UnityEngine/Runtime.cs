@@ -63,6 +63,17 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Behaviours(GameObject g) => Subtree(g).SelectMany(o => o.components.OfType<MonoBehaviour>().ToList());
         static IEnumerable<MonoBehaviour> AllBehaviours() => roots.ToList().SelectMany(Behaviours);
 
+        /// <summary>The object at a path or of a name, as Find, but making nothing (for the host's commands).</summary>
+        public static GameObject Lookup(string path)
+        {
+            var parts = path.Trim('/').Split('/');
+            var g = SceneObjects().Where(o => o.name == parts[0] && !o.destroyed && (parts.Length == 1 || o.transform.parentT == null))
+                .OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
+            for (int i = 1; i < parts.Length && g != null; i++)
+                g = g.transform.children.Select(c => c.gameObject).FirstOrDefault(c => c.name == parts[i] && !c.destroyed);
+            return g;
+        }
+
         internal static GameObject Find(string name)
         {
             if (name.Contains('/'))
