@@ -19,8 +19,13 @@ namespace Host
             Application.OpenedUrls.Clear();
             Screen.width = width;
             Screen.height = height;
-            Application.persistentDataPath = dataDir ?? Path.Combine(Path.GetTempPath(), "games-host-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Application.persistentDataPath);
+            if (dataDir == null)  // a fresh data folder: the one of this process, emptied (the code keeps its path in statics)
+            {
+                dataDir = Path.Combine(Path.GetTempPath(), "games-host-" + Environment.ProcessId);
+                if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
+            }
+            Application.persistentDataPath = dataDir;
+            Directory.CreateDirectory(dataDir);
             PlayerPrefs.Reload();
             Runtime.SceneBuilder = SceneTables.Build;
             Runtime.BuildScenes = new List<string> { firstScene, firstScene, "ArmyChess", "CubeClear", "Sudoku" };
@@ -75,7 +80,7 @@ namespace Host
         string Press(string[] a, int n, Func<GameObject, string> act)
         {
             if (a.Length < n) return "usage: " + a[0] + " PATH" + (n > 2 ? " N" : "");
-            var go = GameObject.Find(a[1]);
+            var go = Runtime.Lookup(a[1]);
             if (go == null || !go.activeInHierarchy) return "not on screen: " + a[1];
             var r = act(go);
             Frames(1);
@@ -115,7 +120,7 @@ namespace Host
             if (path == null) tops = RootObjects();
             else
             {
-                var go = GameObject.Find(path);
+                var go = Runtime.Lookup(path);
                 if (go == null || !go.activeInHierarchy) return "not on screen: " + path;
                 tops = new[] { go };
             }
