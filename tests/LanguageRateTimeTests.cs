@@ -49,6 +49,25 @@ namespace Tests
         }
 
         [Fact]
+        public void LanguageChosenInSudokuSettingsHoldsAfterTheReloadAndTheNextStart()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "lrt-" + Guid.NewGuid().ToString("N"));
+            string easy = "show Canvas/SudokuHome/GameBoard/Rongyi/Text";
+            Player p = new Player("Sudoku", dataDir: data);
+            Assert.Contains("\"简单\"", p.Do(easy));
+            p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
+            Assert.Contains("{1: 简体中文}", p.Do("show Canvas/SudokuSetting/Board/LanguageSetting"));
+            p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 0");
+            Assert.Contains("\"Easy\"", p.Do(easy));
+
+            p = new Player("Sudoku", dataDir: data);
+            Assert.Contains("\"Easy\"", p.Do(easy));
+            p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
+            p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 1");
+            Assert.Contains("\"简单\"", p.Do(easy));
+        }
+
+        [Fact]
         public void RatePromptLikeOpensTheStoreAndDoesNotAskAgain()
         {
             Player p = ArmyChess("RATEOUTER:0;COMMENT:0;RATETIME:0");
