@@ -24,6 +24,8 @@ namespace Host
             b.Obj(uiPiece, "Role");
             b.Obj(uiPiece, "Outline");
 
+            // the sound player when the game is opened without the home (from the home, the home's one lives on)
+            b.Put<AudioSource>("VoicePlay", tag: "VoicePlay");
             b.Put<AudioControl.VoicePlayScp>("VoicePlay", tag: "VoicePlay");
             // the camera looks down on the board (the XZ plane), 100 px a world unit
             b.Put<MainCameraScp>("Main Camera", tag: "MainCamera");

@@ -68,15 +68,15 @@ namespace UnityEngine
             }
         }
         float PixelsPerUnit => Screen.height / (2 * orthographicSize);
+        // in the camera's own axes (a camera turned to look down shows the XZ plane)
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            var c = transform.position;
-            return new Vector3(c.x + (p.x - Screen.width / 2f) / PixelsPerUnit, c.y + (p.y - Screen.height / 2f) / PixelsPerUnit, c.z + p.z);
+            return transform.position + transform.rotation * new Vector3((p.x - Screen.width / 2f) / PixelsPerUnit, (p.y - Screen.height / 2f) / PixelsPerUnit, p.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
-            var c = transform.position;
-            return new Vector3((p.x - c.x) * PixelsPerUnit + Screen.width / 2f, (p.y - c.y) * PixelsPerUnit + Screen.height / 2f, p.z - c.z);
+            var l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            return new Vector3(l.x * PixelsPerUnit + Screen.width / 2f, l.y * PixelsPerUnit + Screen.height / 2f, l.z);
         }
         public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
         public Vector3 ViewportToWorldPoint(Vector3 p) => ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z));
