@@ -142,6 +142,9 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started, enabledCalled;
+        // the order the scripts were placed in (a scene's table order): Start runs in it
+        static long placed;
+        internal readonly long order = System.Threading.Interlocked.Increment(ref placed);
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
         public Coroutine StartCoroutine(IEnumerator routine)

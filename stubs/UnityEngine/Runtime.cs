@@ -262,7 +262,7 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.time += Time.deltaTime;
-            foreach (var b in AllBehaviours().ToList())
+            foreach (var b in AllBehaviours().OrderBy(x => x.order).ToList())
                 if (!b.started && Live(b))
                 {
                     b.started = true;
