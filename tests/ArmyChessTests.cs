@@ -17,13 +17,12 @@ namespace Tests
     {
         const GAMEMODE Classic = GAMEMODE.JUNQI_JINGDIANFANQI;
 
-        // the Junqi home, a saved board to resume if given, then the mode's button
-        static Player Start(GAMEMODE mode, string board = null, string dir = null)
+        // the Junqi home (a fresh data folder, or the last one to resume), a saved board if given, then the mode's button
+        static Player Start(GAMEMODE mode, string board = null, bool resume = false)
         {
-            dir ??= Directory.CreateTempSubdirectory("armychess").FullName;
+            Player p = resume ? new Player("Junqi", dataDir: Application.persistentDataPath) : new Player("Junqi");
             if (board != null)
-                File.WriteAllText(Path.Combine(dir, "ChessBoardRecord_" + mode + ".txt"), board);
-            Player p = new Player("Junqi", dataDir: dir);
+                File.WriteAllText(Path.Combine(Application.persistentDataPath, "ChessBoardRecord_" + mode + ".txt"), board);
             string button = new[] { "Classical", "Zhadan", "Rangzi", "Baibian" }[(int)mode];
             p.Do("click Canvas/MainDialog/ArmyChess" + button + "Button");
             p.Frames(2);
@@ -271,13 +270,12 @@ namespace Tests
         [Fact]
         public void A10_A11_ResumeAfterQuitting_StatsOfAResumedBombGame_TestSaveLoad()
         {
-            string dir = Directory.CreateTempSubdirectory("armychess").FullName;
-            Player p = Start(GAMEMODE.JUNQI_ZHADANFANQI, null, dir);
+            Player p = Start(GAMEMODE.JUNQI_ZHADANFANQI);
             p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
             Tap(p, 0, 0);
             string flipped = Of(At(0, 0));
             p.Do("quit");
-            p = Start(GAMEMODE.JUNQI_ZHADANFANQI, null, dir);
+            p = Start(GAMEMODE.JUNQI_ZHADANFANQI, null, true);
             Assert.StartsWith("not on screen", p.Do("show Canvas/MenuImage"));
             Assert.Equal(flipped, Of(At(0, 0)));
             p.Do("click Canvas/MenuButton");
