@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using AIScp;
 using Host;
@@ -154,6 +155,7 @@ namespace Tests
             p.Do("click Canvas/MenuButton");
             p.Do("select Canvas/MenuImage/ThreadNumDropDown 1"); // 2 threads
             p.Do("click Canvas/MenuImage/MenuSureButton");
+            Assert.Equal(2, typeof(ChessBoardScp).GetField("threadNum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Board));
             Tap(p, 5, 4);
             Tap(p, 4, 4);
             string before = string.Join(",", Enumerable.Range(0, 60).Select(i => Of(At(i / 5, i % 5))));

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using ArmyChess;
@@ -38,7 +39,9 @@ namespace Host
             b.Put<MenuStatButtonScp>("Canvas/MenuImage/MenuStatButton");
             b.Put<MenuStartOverButtonScp>("Canvas/MenuImage/MenuStartOverButton");
             b.Put<MenuReturnButtonScp>("Canvas/MenuImage/MenuReturnButton");
-            b.Put<ThreadNumDropDownScp>("Canvas/MenuImage/ThreadNumDropDown");
+            // the AI's threads: 1, 2 or 4, wired to ThreadNumDropDownScp.Change
+            ThreadNumDropDownScp threadNum = b.Put<ThreadNumDropDownScp>("Canvas/MenuImage/ThreadNumDropDown");
+            b.Put<Dropdown>("Canvas/MenuImage/ThreadNumDropDown", d => { d.AddOptions(new List<string> { "1", "2", "4" }); d.onValueChanged.AddListener(threadNum.Change); });
             b.Put<TestSaveChessBoardButtonScp>("Canvas/MenuImage/TestSaveChessBoardButton");
             b.Put<TestLoadChessBoardButtonScp>("Canvas/MenuImage/TestLoadChessBoardButton");
             b.Put<MenuRuleSureButtonScp>("Canvas/MenuImage/MenuRuleImage/MenuRuleSureButton");
