@@ -69,6 +69,7 @@ namespace Tests
                 Assert.Equal(six ? 61 : 64, show.Split('\n').Count(l => l.StartsWith(Board(mode) + "/Cube_")));
                 Assert.DoesNotContain(six ? "BoardFour" : "BoardSix", show);
                 Assert.Equal(3, show.Split('\n').Count(l => l.StartsWith("CubeClear/BluePrint") && l.Contains("Cube0")));
+                Assert.Empty(Runtime.Exceptions);
             }
         }
 
@@ -86,6 +87,7 @@ namespace Tests
             Assert.True(Cell(mode, 6, 6).IsEmpty());
             Drag(p, mode, "Left", 0, 0);
             Assert.False(Cell(mode, 2, 2).IsEmpty());
+            Assert.EndsWith("place", GameObject.Find("VoicePlay").GetComponent<AudioSource>().Played.Last());
             Assert.Equal(-1, Piece("Left", -2).shape);
             Drag(p, mode, "Middle", 1, 1); // on a filled cell: back
             Assert.Equal(0, Piece("Middle", -2).shape);
@@ -97,9 +99,8 @@ namespace Tests
         [Fact]
         public void C3_FullLinesClearWithScoreAndPraise_BestScoreKept()
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cubeclear-" + System.Guid.NewGuid());
             GAMEMODE mode = GAMEMODE.CUBECLEAR_BAIBIAN;
-            Player p = Start(mode, dir);
+            Player p = Start(mode);
             for (int x = 1; x < 8; x++)
             {
                 Cell(mode, x, 0).SetColour(2);
@@ -118,7 +119,7 @@ namespace Tests
             Drag(p, mode, "Left", 1, 0);
             Assert.True(GameObject.Find("Canvas/GameOverImg").activeSelf);
 
-            p = Start(mode, dir);
+            p = Start(mode, Application.persistentDataPath); // the app run again on the same data
             Assert.Equal(32, GameObject.Find("Canvas/ScoreHighest").GetComponent<ScoreScp>().GetScore());
             Assert.Equal(0, GameObject.Find("Canvas/ScoreCurrent").GetComponent<ScoreScp>().GetScore());
         }
@@ -208,6 +209,7 @@ namespace Tests
             p.Do("click Canvas/ToolsGiftImg/ToolsGiftUseButton");
             p.Do("wait 2");
             Assert.Contains("\"1\"", p.Do("show Canvas/ToolsGiftButton/Number"));
+            Assert.Empty(Runtime.Exceptions);
         }
 
         [Fact]

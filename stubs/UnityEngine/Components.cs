@@ -68,15 +68,16 @@ namespace UnityEngine
             }
         }
         float PixelsPerUnit => Screen.height / (2 * orthographicSize);
-        // in the camera's own axes (a camera turned to look down shows the XZ plane)
+        // the camera's rotation turns its view (e.g. Euler(90, 0, 0) looks down on the XZ plane)
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            return transform.position + transform.rotation * new Vector3((p.x - Screen.width / 2f) / PixelsPerUnit, (p.y - Screen.height / 2f) / PixelsPerUnit, p.z);
+            var v = new Vector3((p.x - Screen.width / 2f) / PixelsPerUnit, (p.y - Screen.height / 2f) / PixelsPerUnit, p.z);
+            return transform.position + transform.rotation * v;
         }
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
-            var l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-            return new Vector3(l.x * PixelsPerUnit + Screen.width / 2f, l.y * PixelsPerUnit + Screen.height / 2f, l.z);
+            var v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            return new Vector3(v.x * PixelsPerUnit + Screen.width / 2f, v.y * PixelsPerUnit + Screen.height / 2f, v.z);
         }
         public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
         public Vector3 ViewportToWorldPoint(Vector3 p) => ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z));

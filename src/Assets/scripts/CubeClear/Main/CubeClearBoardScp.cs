@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using home;
 using Language;
@@ -72,7 +71,7 @@ namespace CubeClear
             ui = GameObject.Find(bgScp.screenScale == AppEntryScp.ScreenScale.S_4_3 ? "Canvas2" : "Canvas").transform;
             LoadScore();
 
-            cellSize = Screen.width / 1000.0f;
+            cellSize = Mathf.Min(Screen.width, Screen.height * 0.5625f) / 1000.0f; // 16:9 或更窄: 屏宽的 1/10
             int min = isSix ? -radiusSix : 0;
             int max = isSix ? radiusSix : sizeFour - 1;
             float centre = isSix ? 0 : (sizeFour - 1) / 2.0f;
@@ -332,7 +331,7 @@ namespace CubeClear
             }
         }
 
-        public int GetPassScore(int _level)
+        private int GetPassScore(int _level)
         {
             return 300 * _level;
         }
@@ -373,6 +372,8 @@ namespace CubeClear
                 }
                 RoundBoardScp roundBoard = ui.Find("RoundBoard").GetComponent<RoundBoardScp>();
                 roundBoard.gameObject.SetActive(true);
+                roundBoard.GetComponent<RawImage>().color = Color.white; // HideAfterWhile faded the banner
+                roundBoard.transform.Find("Info").GetComponent<Text>().color = Color.white;
                 roundBoard.SetLevel(level);
                 roundBoard.SetInfo();
                 roundBoard.HideAfterWhile();
@@ -437,6 +438,13 @@ namespace CubeClear
             {
                 scoreBest = Mathf.Max(scoreBest, record.T1);
             }
+        }
+
+        // 退出时未结束的一局也存入记录
+        void OnApplicationQuit()
+        {
+            if (!isGameOver && score > 0)
+                SaveScore();
         }
 
         // 本局分数存入记录: 近期保留 31 天, 历史保留前 7 名
