@@ -145,7 +145,7 @@ namespace Host
                     case Image i when i.sprite != null: parts.Add("[" + i.sprite.name + "]" + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "")); break;
                     case RawImage r when r.texture != null: parts.Add("[" + r.texture.name + "]"); break;
                     case SpriteRenderer s when s.sprite != null: parts.Add("[" + s.sprite.name + "]"); break;
-                    case Renderer m when m.material.mainTexture != null: parts.Add("[" + m.material.mainTexture.name + "]"); break;
+                    case Renderer m when m.material.mainTexture != null && FacesCamera(go): parts.Add("[" + m.material.mainTexture.name + "]"); break;
                     case Button b: parts.Add(b.interactable ? "{button}" : "{button disabled}"); break;
                     case Toggle tg: parts.Add(tg.isOn ? "{on}" : "{off}"); break;
                     case Slider sl: parts.Add("{" + sl.value.ToString("0.##", CultureInfo.InvariantCulture) + "}"); break;
@@ -159,6 +159,13 @@ namespace Host
             parts.Add("@(" + Mathf.RoundToInt(p.x) + "," + Mathf.RoundToInt(p.y) + ")");
             sb.Append(string.Join("  ", parts)).Append('\n');
             foreach (Transform ch in go.transform) Print(ch.gameObject, sb);
+        }
+
+        // a renderer turned away from the camera (a face-down piece's face) is not seen
+        static bool FacesCamera(GameObject go)
+        {
+            var cam = Camera.main;
+            return cam == null || Vector3.Dot(go.transform.up, -cam.transform.forward) > -1e-3f;
         }
 
         static string Hex(Color c) => "#" + ((int)(c.r * 255)).ToString("X2") + ((int)(c.g * 255)).ToString("X2") + ((int)(c.b * 255)).ToString("X2");
