@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using ArmyChess;
@@ -24,6 +25,8 @@ namespace Host
             b.Obj(uiPiece, "Role");
             b.Obj(uiPiece, "Outline");
 
+            // the sound player when the game is opened without the home (from the home, the home's one lives on)
+            b.Put<AudioSource>("VoicePlay", tag: "VoicePlay");
             b.Put<AudioControl.VoicePlayScp>("VoicePlay", tag: "VoicePlay");
             // the camera looks down on the board (the XZ plane), 100 px a world unit
             b.Put<MainCameraScp>("Main Camera", tag: "MainCamera");
@@ -36,7 +39,9 @@ namespace Host
             b.Put<MenuStatButtonScp>("Canvas/MenuImage/MenuStatButton");
             b.Put<MenuStartOverButtonScp>("Canvas/MenuImage/MenuStartOverButton");
             b.Put<MenuReturnButtonScp>("Canvas/MenuImage/MenuReturnButton");
-            b.Put<ThreadNumDropDownScp>("Canvas/MenuImage/ThreadNumDropDown");
+            // the AI's threads: 1, 2 or 4, wired to ThreadNumDropDownScp.Change
+            ThreadNumDropDownScp threadNum = b.Put<ThreadNumDropDownScp>("Canvas/MenuImage/ThreadNumDropDown");
+            b.Put<Dropdown>("Canvas/MenuImage/ThreadNumDropDown", d => { d.AddOptions(new List<string> { "1", "2", "4" }); d.onValueChanged.AddListener(threadNum.Change); });
             b.Put<TestSaveChessBoardButtonScp>("Canvas/MenuImage/TestSaveChessBoardButton");
             b.Put<TestLoadChessBoardButtonScp>("Canvas/MenuImage/TestLoadChessBoardButton");
             b.Put<MenuRuleSureButtonScp>("Canvas/MenuImage/MenuRuleImage/MenuRuleSureButton");
