@@ -58,12 +58,14 @@ namespace Tests
             p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
             Assert.Contains("{1: 简体中文}", p.Do("show Canvas/SudokuSetting/Board/LanguageSetting"));
             p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 0");
+            p.Frames(1);  // the scene reloaded
             Assert.Contains("\"Easy\"", p.Do(easy));
 
             p = new Player("Sudoku", dataDir: data);
             Assert.Contains("\"Easy\"", p.Do(easy));
             p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
             p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 1");
+            p.Frames(1);  // the scene reloaded
             Assert.Contains("\"简单\"", p.Do(easy));
         }
 
