@@ -29,7 +29,6 @@ namespace Host
                 a.acWin = new AudioClip { name = "Sudoku/Audio/Win" };
                 a.acFail = new AudioClip { name = "Sudoku/Audio/Fail" };
             });
-            b.Put<Canvas>("Canvas", c => c.worldCamera = uiCamera);
             Place("Canvas/SudokuBG", 0, 0, w, h);
             b.Put<SudokuBGScp>("Canvas/SudokuBG");
             Place("Canvas/SudokuBanner", 0, 0.45f * h, w, 150);

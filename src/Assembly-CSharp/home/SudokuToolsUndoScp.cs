@@ -24,7 +24,7 @@ namespace Sudoku
         private SudokuBoardScp sudokuBoardScp;
 
         // Start is called before the first frame update
-        void Start()
+        void Awake()
         {
             isOnClick = false;
             SetTexture();
