@@ -29,16 +29,23 @@ namespace Tests
             Static(typeof(GameRecorderScp), "gameRecorderScp", null);
             Static(typeof(GameRecorderScp), "recordFilePath", dir + "/sudoku_recoder.txt");
             Static(typeof(StatisticScp), "filePath", dir + "/Statistic.txt");
-            ((Dictionary<string, int>)typeof(StatisticScp).GetField("stat", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            Stat.Clear();
             p = new Player("Sudoku", dataDir: dir);
             if (closeHome && Home.IsShow()) Do("click Canvas/SudokuHome/OptionBoard/Return");
             p.Wait(0.5f);
             return p;
         }
 
+        static Dictionary<string, int> Stat => (Dictionary<string, int>)typeof(StatisticScp).GetField("stat", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         static void Static(Type t, string field, object v) => t.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, v);
 
-        public void Dispose() => p?.Do("quit");
+        // quits the app and leaves no statistics behind for the other areas' tests
+        public void Dispose()
+        {
+            p?.Do("quit");
+            Stat.Clear();
+            Directory.Delete(dir, true);
+        }
 
         string Do(string command)
         {
