@@ -13,10 +13,12 @@ namespace Host
         // The scene `Sudoku` (the Sudoku app's home): the project's scripts on their objects, with their inspector values.
         // UI positions are pixels from the parent's centre; the panels wait off screen and slide to their "...Show" anchors.
         // Board pictures are 1242 px wide (SudokuBoardScp, SudokuCalendarBoardScp, SudokuLevelBoardScp): the boards take the
-        // screen width. Children of a GridLayoutGroup are placed where the layout would put them.
+        // screen width. Nothing lays out here: the children of a GridLayoutGroup sit where it would put them (the clones of the
+        // drop lists stay on their first drop).
         static void Sudoku(SceneBuilder b)
         {
             float w = b.Width, h = b.Height, s = w / 1242f;
+            float board43 = h / w > 1.3f && h / w < 1.4f ? 0.7f : 1f;  // SudokuBoardScp.OnEnable: 70% on 4:3 screens
             Camera uiCamera = b.Put<Camera>("UICamera", c => { c.orthographic = true; c.orthographicSize = h / 2f; });
             uiCamera.transform.position = new Vector3(w / 2f, h / 2f, -10);
             b.Put<CameraScp>("UICamera");
@@ -39,8 +41,9 @@ namespace Host
             // game board: 9 x 9 cells (9 x 21 for the triplet) of 133 px from (89, 150) in its picture
             string board = "Canvas/SudokuBoard";
             Place(board, 0, 60, w, 1334 * s);
-            Place(board + "/Board", 6 * 133 * s, 0, w, 1334 * s);
-            Place(board + "/Grid", 6 * 133 * s, 0, w, 1334 * s);
+            // the triplet's thirds: 6 columns apart
+            Place(board + "/Board", 6 * 133 * s * board43, 0, w, 1334 * s);
+            Place(board + "/Grid", 6 * 133 * s * board43, 0, w, 1334 * s);
             Place(board + "/PauseImg", 0, 0, w, 1334 * s);
             Place(board + "/SlideSign_Left", -0.45f * w, 0, 60, 120);
             Place(board + "/SlideSign_Right", 0.45f * w, 0, 60, 120);
@@ -61,7 +64,7 @@ namespace Host
                 b.Put<SudokuNumScp>(board + "/NumsBar/Num" + n, x => x.n = n);
                 b.Obj(board + "/NumsBar/Num" + n + "/NumImg").AddComponent<RawImage>().texture = Resources.Load<Texture>("Sudoku/Nums/shuzi0" + n);
             }
-            // the tools start before the board: it sets their count and record on a resumed or new puzzle
+            // the tools (the board sets their count and record when it loads a puzzle)
             string tools = board + "/ToolsBar";
             Place(tools, 0, -820, w, 220 * s);
             string[] toolNames = { "Tools_Undo", "Tools_Eraser", "Tools_Pencil", "Tools_Help" };
@@ -126,6 +129,7 @@ namespace Host
                 Place(toggle + "/Label", -0.2f * w, 30, 0.4f * w, 60);
                 Place(toggle + "/Info", -0.2f * w, -30, 0.4f * w, 50);
                 SudokuSettingToggleScp scp = b.Put<SudokuSettingToggleScp>(toggle, t => t.type = type);
+                // wired as in the scene: the sound button's SwitchValue sets isOn and relies on it
                 scp.GetComponent<Toggle>().onValueChanged.AddListener(v => scp.OnValueChanged());
             }
             // the language list (issue 6)
@@ -159,12 +163,10 @@ namespace Host
             Place(month + "/DropList", 0, -500 * s, 0.9f * w, 700 * s);
             Place(month + "/DropList/Drop01", -0.3f * w, 230 * s, 0.25f * w, 200 * s);
             b.Put<MonthDropScp>(month + "/DropList/Drop01");
-            b.Obj(month + "/DropList/Drop01").AddComponent<RawImage>();
             Place(month + "/DropList/Drop01/Label", 0, 30 * s, 0.2f * w, 80 * s);
             Place(month + "/DropList/Drop01/Progress", 0, -50 * s, 0.2f * w, 60 * s);
             b.Put<MonthProgressScp>(month + "/DropList/Drop01/Progress");
             b.Put<MonthDropListScp>(month + "/DropList", d => { d.originWidth = 0.9f * w; d.originHeight = 700 * s; });
-            // the month's Start sets what the calendar's Start uses
             b.Put<MonthScp>(month);
             GameObject dayPref = b.Prefab("dayPref");
             b.Put<DayPrefScp>(dayPref, "");
