@@ -99,9 +99,8 @@ namespace Tests
             Do("click Canvas/SudokuBoard/ToolsBar/Tools_Help");
             p.Wait(3);
             Assert.Matches("^00:0[3-5]$", Text("Canvas/SudokuBoard/Timer"));
-            Thread.Sleep(1500);  // the save thread writes every second
 
-            Open(dir);
+            Open(dir);  // quitting stops the save thread after its last save
             Assert.False(Home.IsShow());
             Assert.Equal(28, Holes().Count);
             Assert.Equal(Answer[hole.x][hole.y], Num(hole.x, hole.y));
