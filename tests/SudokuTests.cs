@@ -17,34 +17,26 @@ namespace Tests
     public class SudokuTests : IDisposable
     {
         Player p;
-        string dir;
 
-        // starts the app on a data folder (a fresh one when null); the game's file-backed singletons start from that
-        // folder as they would in a new process
-        Player Open(string dataDir = null, bool closeHome = true)
+        // starts the app on fresh data (again: on the data it left), as a new process: the game's singletons read it anew
+        Player Open(bool again = false, bool closeHome = true)
         {
             p?.Do("quit");
-            dir = dataDir ?? Path.Combine(Path.GetTempPath(), "sudoku-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Static(typeof(GameRecorderScp), "gameRecorderScp", null);
-            Static(typeof(GameRecorderScp), "recordFilePath", dir + "/sudoku_recoder.txt");
-            Static(typeof(StatisticScp), "filePath", dir + "/Statistic.txt");
+            typeof(GameRecorderScp).GetField("gameRecorderScp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Stat.Clear();
-            p = new Player("Sudoku", dataDir: dir);
+            p = again ? new Player("Sudoku", dataDir: Application.persistentDataPath) : new Player("Sudoku");
             if (closeHome && Home.IsShow()) Do("click Canvas/SudokuHome/OptionBoard/Return");
             p.Wait(0.5f);
             return p;
         }
 
         static Dictionary<string, int> Stat => (Dictionary<string, int>)typeof(StatisticScp).GetField("stat", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        static void Static(Type t, string field, object v) => t.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, v);
 
         // quits the app and leaves no statistics behind for the other areas' tests
         public void Dispose()
         {
             p?.Do("quit");
             Stat.Clear();
-            Directory.Delete(dir, true);
         }
 
         string Do(string command)
@@ -100,7 +92,7 @@ namespace Tests
             p.Wait(3);
             Assert.Matches("^00:0[3-5]$", Text("Canvas/SudokuBoard/Timer"));
 
-            Open(dir);  // quitting stops the save thread after its last save
+            Open(again: true);  // quitting stops the save thread after its last save
             Assert.False(Home.IsShow());
             Assert.Equal(28, Holes().Count);
             Assert.Equal(Answer[hole.x][hole.y], Num(hole.x, hole.y));
@@ -322,11 +314,10 @@ namespace Tests
         [Fact]
         public void S14_TheLevelListPagesBackToAnEarlierLevelAndPlaysIt()
         {
-            // a previous session finished level 20 (page 2)
-            string data = Path.Combine(Path.GetTempPath(), "sudoku-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            File.WriteAllText(data + "/sudoku_recoder.txt", "SUDOKU_XIUXIAN_RONGYI|4||300|1|0|100|20180120|0||True\n");
-            Open(data);
+            Open(closeHome: false);  // a session that finished level 20 (page 2)
+            GameRecorderScp.GetGameRecorder().SetRecorder(RoundRecorder.Decode("SUDOKU_XIUXIAN_RONGYI|4||300|1|0|100|20180120|0||True"));
+            GameRecorderScp.GetGameRecorder().Save();
+            Open(again: true);
             Do("click Canvas/SudokuBoard/ReturnButton");
             Do("click Canvas/SudokuHome/GameBoard/Rongyi");
             p.Wait(1);
