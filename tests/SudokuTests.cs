@@ -18,13 +18,13 @@ namespace Tests
     {
         Player p;
 
-        // starts the app on fresh data (again: on the data it left), as a new process: the game's singletons read it anew
+        // starts the app on fresh data (again: on the data it left), as a new process would: the game's singletons read it
+        // anew (they are touched only once a player has set the data folder, which their static paths take)
         Player Open(bool again = false, bool closeHome = true)
         {
-            p?.Do("quit");
-            typeof(GameRecorderScp).GetField("gameRecorderScp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Stat.Clear();
+            Quit();
             p = again ? new Player("Sudoku", dataDir: Application.persistentDataPath) : new Player("Sudoku");
+            if (!again) Stat.Clear();  // other games' tests record in it too
             if (closeHome && Home.IsShow()) Do("click Canvas/SudokuHome/OptionBoard/Return");
             p.Wait(0.5f);
             return p;
@@ -32,12 +32,16 @@ namespace Tests
 
         static Dictionary<string, int> Stat => (Dictionary<string, int>)typeof(StatisticScp).GetField("stat", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
-        // quits the app and leaves no statistics behind for the other areas' tests
-        public void Dispose()
+        // quits the app (its save thread stops) and leaves no records behind
+        void Quit()
         {
-            p?.Do("quit");
+            if (p == null) return;
+            p.Do("quit");
+            typeof(GameRecorderScp).GetField("gameRecorderScp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Stat.Clear();
         }
+
+        public void Dispose() => Quit();
 
         string Do(string command)
         {
