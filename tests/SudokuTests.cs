@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -68,9 +67,9 @@ namespace Tests
             Tap(cell.x, cell.y);
             Do("click Canvas/SudokuBoard/NumsBar/Num" + n);
         }
-        void Solve(int cols = 9)
+        void Solve()
         {
-            foreach (var h in Holes(cols)) Write(h, Answer[h.x][h.y]);
+            foreach (var h in Holes()) Write(h, Answer[h.x][h.y]);
             p.Wait(2.5f);  // the game over check runs each second; the last cells animate for two
         }
         void Lose()
