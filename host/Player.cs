@@ -142,6 +142,7 @@ namespace Host
                 {
                     case Text t: parts.Add("\"" + t.text.Replace("\n", "\\n") + "\"" + (t.color != Color.white ? " " + Hex(t.color) : "")); break;
                     case InputField f: parts.Add("\"" + f.text + "\""); break;
+                    case Graphic g when g.color.a == 0: break;  // fully transparent: not seen
                     case Image i when i.sprite != null: parts.Add("[" + i.sprite.name + "]" + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "")); break;
                     case RawImage r when r.texture != null: parts.Add("[" + r.texture.name + "]"); break;
                     case SpriteRenderer s when s.sprite != null: parts.Add("[" + s.sprite.name + "]"); break;
