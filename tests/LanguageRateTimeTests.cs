@@ -51,9 +51,8 @@ namespace Tests
         [Fact]
         public void LanguageChosenInSudokuSettingsHoldsAfterTheReloadAndTheNextStart()
         {
-            string data = Path.Combine(Path.GetTempPath(), "lrt-" + Guid.NewGuid().ToString("N"));
             string easy = "show Canvas/SudokuHome/GameBoard/Rongyi/Text";
-            Player p = new Player("Sudoku", dataDir: data);
+            Player p = new Player("Sudoku");
             Assert.Contains("\"简单\"", p.Do(easy));
             p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
             Assert.Contains("{1: 简体中文}", p.Do("show Canvas/SudokuSetting/Board/LanguageSetting"));
@@ -61,7 +60,7 @@ namespace Tests
             p.Frames(1);  // the scene reloaded
             Assert.Contains("\"Easy\"", p.Do(easy));
 
-            p = new Player("Sudoku", dataDir: data);
+            p = new Player("Sudoku", dataDir: Application.persistentDataPath);  // the next start
             Assert.Contains("\"Easy\"", p.Do(easy));
             p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
             p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 1");
