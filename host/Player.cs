@@ -178,11 +178,13 @@ namespace Host
             return string.Join("/", names);
         }
 
-        /// <summary>Where the object is on the screen, in pixels: UI under a canvas is in pixels already.</summary>
+        /// <summary>Where the object is on the screen, in pixels: UI under a Screen Space - Camera canvas through its
+        /// camera, under an Overlay canvas in pixels already.</summary>
         public static Vector3 ScreenPosition(GameObject go)
         {
             var pos = go.transform.position;
-            if (go.transform.root.GetComponents<Canvas>().Length > 0) return pos;
+            var canvas = go.transform.root.GetComponents<Canvas>().FirstOrDefault();
+            if (canvas != null) return canvas.worldCamera != null ? canvas.worldCamera.WorldToScreenPoint(pos) : pos;
             var cam = Camera.main;
             return cam != null ? cam.WorldToScreenPoint(pos) : pos;
         }

@@ -305,7 +305,7 @@ namespace Tests
             Assert.Equal("not on screen: Canvas/SudokuCalendar/Board/Month/DropList", Do("show Canvas/SudokuCalendar/Board/Month/DropList"));
             p.Wait(1);
             Transform day5 = GameObject.Find("Canvas/SudokuCalendar/Board/Day").transform.Cast<Transform>().First(d => d.Find("Day").GetComponent<Text>().text == "05");
-            Tap(day5.position);
+            Tap(Player.ScreenPosition(day5.gameObject));
             Assert.True(day5.Find("Outline").gameObject.activeSelf);
             Do("click Canvas/SudokuCalendar/Board/SureButton");
             Assert.Equal("每日挑战", Text("Canvas/SudokuBanner/Title"));

@@ -609,7 +609,7 @@ namespace Sudoku
 			{
 				Vector3 unitPos = RowCol2Unit(row, col);
 				//生成在board中
-				Transform p = Instantiate(original: numPref, position: new Vector3(unitPos.x, unitPos.y, unitPos.z), rotation: transform.rotation, parent: boardRect.transform);
+				Transform p = Instantiate(original: numPref, position: new Vector3(unitPos.x, transform.position.y + 0.1f, unitPos.z), rotation: transform.rotation, parent: boardRect.transform);
 				//设置图片大小
 				p.GetComponent<RectTransform>().SetRectTransformSize(GetPieceSizeScreen());
 				//存储

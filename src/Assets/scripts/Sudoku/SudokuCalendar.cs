@@ -194,7 +194,7 @@ namespace Sudoku
                     rowColChooseDay = new Vector2Int(row, col);
                 }
                 Vector3 positionUnit = RowCol2Unit(row, col);
-                Transform dayTransform = Transform.Instantiate(dayPref, new Vector3(positionUnit.x, positionUnit.y, positionUnit.z), transform.rotation, parentTransform);
+                Transform dayTransform = Transform.Instantiate(dayPref, new Vector3(positionUnit.x, transform.position.y + 0.1f, positionUnit.z), transform.rotation, parentTransform);
                 Tools.SetRectTransformSize(dayTransform.GetComponent<RectTransform>(), GetPieceSizeScreen());
                 DayPrefScp dayPrefScp = dayTransform.GetComponent<DayPrefScp>();
                 dayPrefScp.SetDay(day, weekth, week);
