@@ -60,12 +60,14 @@ namespace Tests
             p.Frames(1);  // the scene reloaded
             Assert.Contains("\"Easy\"", p.Do(easy));
 
+            p.Do("quit");
             p = new Player("Sudoku", dataDir: Application.persistentDataPath);  // the next start
             Assert.Contains("\"Easy\"", p.Do(easy));
             p.Do("click Canvas/SudokuHome/OptionBoard/Setting");
             p.Do("select Canvas/SudokuSetting/Board/LanguageSetting 1");
             p.Frames(1);  // the scene reloaded
             Assert.Contains("\"简单\"", p.Do(easy));
+            p.Do("quit");  // Sudoku's save thread stops
         }
 
         [Fact]
