@@ -83,7 +83,11 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             // An engine component (Text, Image, AudioSource, ...) that the scene would have held is added on lookup.
             if (type.Assembly == typeof(GameObject).Assembly && !type.IsAbstract && typeof(Component).IsAssignableFrom(type))
+            {
+                // as in Unity, one object holds one Graphic (Text, Image, RawImage): a second would be refused
+                if (typeof(UI.Graphic).IsAssignableFrom(type) && components.Exists(c => c is UI.Graphic && !c.destroyed)) return null;
                 return AddComponent(type);
+            }
             return null;
         }
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
