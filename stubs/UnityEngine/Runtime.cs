@@ -42,7 +42,8 @@ namespace UnityEngine
         /// <summary>Empties the scene and the resources, sets time to 0: a fresh player.</summary>
         public static void Reset()
         {
-            foreach (var g in roots.ToList()) DestroyNow(g, false);
+            if (!Quitted && roots.Count > 0) Quit();  // the app that ran before ends as an app does
+            foreach (var g in roots.ToList()) DestroyNow(g);
             roots.Clear(); toDestroy.Clear(); resources.Clear(); Exceptions.Clear();
             pendingScene = null; ActiveScene = ""; Quitted = false; suspend = 0;
             Time.time = 0; Time.frameCount = 0;

@@ -109,7 +109,7 @@ namespace UnityEngine.UI
         public DropdownEvent onValueChanged { get; } = new DropdownEvent();
         public Text captionText;
         int v;
-        public int value { get => v; set { if (v == value) return; v = value; onValueChanged.Invoke(value); } }
+        public int value { get => v; set { if (options.Count == 0) return; value = Mathf.Clamp(value, 0, options.Count - 1); if (v == value) return; v = value; onValueChanged.Invoke(value); } }
         public void ClearOptions() => options.Clear();
         public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
         public void AddOptions(List<OptionData> o) => options.AddRange(o);
