@@ -141,11 +141,9 @@ namespace Host
                 switch (c)
                 {
                     case Text t: parts.Add("\"" + t.text.Replace("\n", "\\n") + "\"" + (t.color != Color.white ? " " + Hex(t.color) : "")); break;
-                    case InputField f: parts.Add("\"" + f.text + "\""); break;
                     case Graphic g when g.color.a == 0: break;  // fully transparent: not seen
                     case Image i when i.sprite != null: parts.Add("[" + i.sprite.name + "]" + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "")); break;
                     case RawImage r when r.texture != null: parts.Add("[" + r.texture.name + "]"); break;
-                    case SpriteRenderer s when s.sprite != null: parts.Add("[" + s.sprite.name + "]"); break;
                     case Renderer m when m.material.mainTexture != null && FacesCamera(go): parts.Add("[" + m.material.mainTexture.name + "]"); break;
                     case Button b: parts.Add(b.interactable ? "{button}" : "{button disabled}"); break;
                     case Toggle tg: parts.Add(tg.isOn ? "{on}" : "{off}"); break;

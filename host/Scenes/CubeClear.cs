@@ -12,11 +12,11 @@ namespace Host
         // camera looks down; both canvases use a camera that maps UI positions (pixels) to themselves.
         static void CubeClear(SceneBuilder b)
         {
-            Camera main = b.Put<Camera>("Main Camera", c => c.orthographic = true, tag: "MainCamera");
+            Camera main = b.Put<Camera>("Main Camera", tag: "MainCamera");
             main.transform.position = new Vector3(0, 10, 0);
             main.transform.rotation = Quaternion.Euler(90, 0, 0);
             b.Put<MainCameraScp>("Main Camera");
-            Camera uiCamera = b.Put<Camera>("Canvas/UICamera", c => { c.orthographic = true; c.orthographicSize = b.Height / 2f; });
+            Camera uiCamera = b.Put<Camera>("Canvas/UICamera", c => { c.orthographicSize = b.Height / 2f; });
             uiCamera.transform.localPosition = new Vector3(0, 0, -10);
             b.Put<VoicePlayScp>("VoicePlay", v =>  // the home's one goes on instead when the game is started from it
             {

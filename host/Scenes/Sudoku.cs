@@ -21,7 +21,7 @@ namespace Host
             float board43 = h / w > 1.3f && h / w < 1.4f ? 0.7f : 1f;  // SudokuBoardScp.OnEnable: 70% on 4:3 screens
             // the UI camera looks down on the canvas, a Screen Space - Camera canvas lying in the XZ plane at its plane
             // distance 10 (CameraScp.GetPositionInWorld), one unit a pixel; the boards' cells sit 0.1 in front of it (+y)
-            Camera uiCamera = b.Put<Camera>("UICamera", c => { c.orthographic = true; c.orthographicSize = h / 2f; });
+            Camera uiCamera = b.Put<Camera>("UICamera", c => { c.orthographicSize = h / 2f; });
             uiCamera.transform.position = new Vector3(w / 2f, 10, h / 2f);
             uiCamera.transform.rotation = Quaternion.Euler(90, 0, 0);
             b.Put<CameraScp>("UICamera");

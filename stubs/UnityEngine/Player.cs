@@ -15,33 +15,22 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; set; } = 1f / 30;
-        public static float fixedDeltaTime => deltaTime;
-        public static float unscaledDeltaTime => deltaTime;
-        public static float timeScale { get; set; } = 1;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup => time;
-        public static float timeSinceLevelLoad => time;
     }
 
     public static class Screen
     {
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
-        public static float dpi => 440;
     }
 
-    public enum KeyCode { None, Escape = 27, Space = 32, Return = 13 }
 
     public static class Input
     {
         static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
         public static Vector3 mousePosition { get; set; }
-        public static int touchCount => 0;
-        public static bool GetMouseButton(int b) => held[b];
         public static bool GetMouseButtonDown(int b) => down[b];
         public static bool GetMouseButtonUp(int b) => up[b];
-        public static bool GetKeyDown(KeyCode k) => false;
-        public static bool GetKey(KeyCode k) => false;
         /// <summary>The host presses (true) or releases (false) a mouse button for the next frame.</summary>
         public static void SetButton(int b, bool pressed)
         {
@@ -60,12 +49,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "unity-data");
         public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string dataPath => AppContext.BaseDirectory;
         public static string identifier { get; set; } = "com.example.games";
-        public static string version => "1.0";
         public static int targetFrameRate { get; set; }
-        public static bool isPlaying => true;
-        public static bool isMobilePlatform => true;
         /// <summary>Addresses the code opened (the stand-in opens nothing: it logs them).</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
@@ -75,11 +60,9 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object m) => Console.Error.WriteLine(m);
-        public static void LogFormat(string f, params object[] a) => Log(string.Format(f, a));
         public static void LogWarning(object m) => Console.Error.WriteLine("Warning: " + m);
         public static void LogError(object m) => Console.Error.WriteLine("Error: " + m);
         public static void LogException(Exception e) => Runtime.LogException(e);
-        public static void Assert(bool c) { if (!c) LogError("Assertion failed"); }
     }
 
     public static class PlayerPrefs
@@ -114,9 +97,6 @@ namespace UnityEngine
         public static void SetString(string k, string v) => Set(k, v ?? "");
         public static int GetInt(string k, int d = 0) => int.TryParse(Get(k), out var v) ? v : d;
         public static void SetInt(string k, int v) => Set(k, v.ToString());
-        public static float GetFloat(string k, float d = 0) => float.TryParse(Get(k), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : d;
-        public static void SetFloat(string k, float v) => Set(k, v.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        public static void DeleteKey(string k) => Set(k, null);
         public static void DeleteAll() { lock (typeof(PlayerPrefs)) foreach (var k in P.Keys.ToList()) Set(k, null); }
         public static void Save() { }
         /// <summary>Forgets the cached prefs (the host reloads them from the data folder).</summary>
@@ -145,7 +125,6 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     // A real GET: http(s) through HttpClient, file:// and plain paths from disk.
     public class WWW : CustomYieldInstruction, IDisposable

@@ -141,15 +141,15 @@ namespace UnityEngine
 
         // ---- destruction ----
         internal static void Destroy(Object obj, float t) => toDestroy.Add((obj, Time.time + t));
-        internal static void DestroyNow(Object obj, bool messages = true)
+        internal static void DestroyNow(Object obj)
         {
             if (obj.destroyed) return;
             if (obj is GameObject g)
             {
                 var all = Subtree(g).ToList();
                 var bs = all.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-                if (messages) foreach (var b in bs) Deactivate(b, true);
-                if (messages) foreach (var b in bs) if (b.awoken) Send(b, "OnDestroy");
+                foreach (var b in bs) Deactivate(b, true);
+                foreach (var b in bs) if (b.awoken) Send(b, "OnDestroy");
                 foreach (var b in bs) b.StopAllCoroutines();
                 foreach (var o in all) { o.destroyed = true; foreach (var c in o.components) c.destroyed = true; }
                 if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform); else roots.Remove(g);
@@ -262,11 +262,6 @@ namespace UnityEngine
             if (c.resumeAt >= 0) return Time.time >= c.resumeAt - 1e-4f;
             return c.waitFrame < Time.frameCount;
         }
-        internal static IEnumerator InvokeLater(MonoBehaviour b, string method, float t)
-        {
-            yield return new WaitForSeconds(t);
-            Send(b, method);
-        }
 
         // ---- the frame ----
         static bool Live(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
@@ -304,7 +299,6 @@ namespace UnityEngine
             foreach (var g in roots.ToList()) RefreshActive(g);
             int index = Math.Max(0, BuildScenes.IndexOf(name));
             foreach (var b in AllBehaviours().ToList()) if (Live(b)) Send(b, "OnLevelWasLoaded", index);
-            SceneManager.RaiseLoaded(name);
         }
         public static void Quit()
         {
