@@ -28,7 +28,7 @@ namespace Host
             Directory.CreateDirectory(dataDir);
             PlayerPrefs.Reload();
             Runtime.SceneBuilder = SceneTables.Build;
-            Runtime.BuildScenes = new List<string> { firstScene, firstScene, "ArmyChess", "CubeClear", "Sudoku" };
+            Runtime.BuildScenes = new List<string> { "Splash", firstScene == "Splash" ? "BlockPuzzle" : firstScene, "ArmyChess", "CubeClear", "Sudoku" };
             Runtime.LoadNow(firstScene);
             Frames(1);
         }

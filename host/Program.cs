@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Host
 {
-    // dotnet run --project host -- <Junqi|BlockPuzzle|Sudoku> [--size WxH] [--data DIR]
+    // dotnet run --project host -- <Junqi|BlockPuzzle|Sudoku|Splash> [--size WxH] [--data DIR]
     // then one typed command a line (see README): click, toggle, select, tap, drag, wait, show, quit.
     public static class Program
     {
@@ -24,11 +24,11 @@ namespace Host
             }
             if (scene == null || !SceneTables.All.ContainsKey(scene))
             {
-                Console.Error.WriteLine("usage: host <Junqi|BlockPuzzle|Sudoku> [--size WxH] [--data DIR]");
+                Console.Error.WriteLine("usage: host <Junqi|BlockPuzzle|Sudoku|Splash> [--size WxH] [--data DIR]");
                 return 2;
             }
             // each app keeps its own data folder, as on a phone
-            data ??= Path.Combine(Directory.GetCurrentDirectory(), "data", scene);
+            data ??= Path.Combine(Directory.GetCurrentDirectory(), "data", scene == "Splash" ? "BlockPuzzle" : scene);
             var player = new Player(scene, w, h, Path.GetFullPath(data));
             string line;
             while (!player.Quitted && (line = Console.ReadLine()) != null)

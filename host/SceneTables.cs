@@ -10,7 +10,7 @@ namespace Host
     {
         public static readonly Dictionary<string, Action<SceneBuilder>> All = new Dictionary<string, Action<SceneBuilder>>
         {
-            { "Junqi", Junqi }, { "BlockPuzzle", BlockPuzzle }, { "Sudoku", Sudoku }, { "ArmyChess", ArmyChess }, { "CubeClear", CubeClear },
+            { "Junqi", Junqi }, { "BlockPuzzle", BlockPuzzle }, { "Sudoku", Sudoku }, { "ArmyChess", ArmyChess }, { "CubeClear", CubeClear }, { "Splash", Splash },
         };
 
         public static bool Build(string scene)

@@ -35,6 +35,16 @@ namespace Tests
             Assert.Contains("Canvas2/MainDialog/CubeClearLiubianButton  {button}", p.Do("show Canvas2"));
         }
 
+        [Fact]  // L1, the splash
+        public void SplashOpensTheBlockPuzzleHomeAfterThreeSeconds()
+        {
+            Player p = new Player("Splash");
+            p.Wait(2.9f);
+            Assert.Equal("Splash", Scene);
+            p.Wait(0.2f);
+            Assert.Equal("BlockPuzzle", Scene);
+        }
+
         [Fact]  // L2
         public void JunqiButtonStartsItsModeInArmyChess()
         {
