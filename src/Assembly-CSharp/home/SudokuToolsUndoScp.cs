@@ -24,7 +24,7 @@ namespace Sudoku
         private SudokuBoardScp sudokuBoardScp;
 
         // Start is called before the first frame update
-        void Awake()
+        void Start()
         {
             isOnClick = false;
             SetTexture();

@@ -19,7 +19,7 @@ namespace Sudoku
         private Transform arrowLeft;
         private Transform arrowRight;
 
-        private void Awake()
+        private void Start()
         {
             label = transform.Find("Label").GetComponent<Text>();
             progress = transform.Find("Progress").GetComponent<Text>();
