@@ -152,6 +152,7 @@ namespace Host
                     case Animator an when an.State != null: parts.Add("{anim " + an.State + "}"); break;
                     case VideoPlayer v when v.isPlaying: parts.Add("{playing " + v.clip?.name + "}"); break;
                     case AudioSource au when au.volume == 0: parts.Add("{muted}"); break;
+                    case AudioSource au when au.isPlaying: parts.Add("{playing " + au.clip?.name + "}"); break;
                 }
             }
             var p = ScreenPosition(go);

@@ -17,7 +17,7 @@ namespace Host
         {
             if (!All.TryGetValue(scene, out var table)) return false;
             var b = new SceneBuilder();
-            WarnDialogPrefab(b);  // for TimeMgr, which lives on through every scene (issue 6)
+            WarnDialogPrefab(b);  // for TimeMgr, which lives on through every scene
             table(b);
             return true;
         }
@@ -26,16 +26,17 @@ namespace Host
     // Places objects and scripts while a scene is built; the engine sends Awake / OnEnable once all is placed.
     public class SceneBuilder
     {
+        // the scene's own roots: an object kept by DontDestroyOnLoad with the same name is not built onto
+        readonly Dictionary<string, GameObject> roots = new Dictionary<string, GameObject>();
         public int Width => Screen.width;
         public int Height => Screen.height;
 
         public GameObject Obj(string path, string tag = null, bool active = true)
         {
             var parts = path.Split(new[] { '/' }, 2);
-            var root = GameObject.Find("/" + parts[0]);
-            if (root == null)
+            if (!roots.TryGetValue(parts[0], out var root))
             {
-                root = new GameObject(parts[0]);
+                root = roots[parts[0]] = new GameObject(parts[0]);
                 if (parts[0].StartsWith("Canvas"))  // a Screen Space - Overlay canvas: the screen, in pixels
                 {
                     root.AddComponent<Canvas>();

@@ -88,9 +88,14 @@ namespace Tests
             Assert.StartsWith("Canvas/VoiceSwitch  {button}  [Home/anniushenyin]", p.Do("show Canvas/VoiceSwitch"));
             Assert.DoesNotContain("{muted}", p.Do("show VoicePlay"));
 
+            p.Do("click Canvas/VoiceSwitch");
             p.Do("click Canvas/MainDialog/ArmyChessClassicalButton");
-            p.Frames(1);
+            p.Frames(2);
             Assert.Same(voicePlay, Assert.Single(GameObject.FindGameObjectsWithTag("VoicePlay")));
+            Assert.StartsWith("VoicePlay  {muted}", p.Do("show VoicePlay"));
+            p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
+            p.Wait(1.1f);  // the begin sound after the touch sound
+            Assert.Equal("Audio/armychess_begin", voicePlay.GetComponent<AudioSource>().clip.name);
         }
 
         [Fact]  // L9

@@ -25,7 +25,7 @@ namespace Host
             b.Obj(uiPiece, "Role");
             b.Obj(uiPiece, "Outline");
 
-            // the sound player when the game is opened without the home (from the home, the home's one lives on)
+            // the scene's own sound player: started from the home, its Start finds the home's one and destroys itself
             b.Put<AudioSource>("VoicePlay", tag: "VoicePlay");
             b.Put<AudioControl.VoicePlayScp>("VoicePlay", tag: "VoicePlay");
             // the camera looks down on the board (the XZ plane), 100 px a world unit

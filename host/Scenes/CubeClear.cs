@@ -18,7 +18,7 @@ namespace Host
             b.Put<MainCameraScp>("Main Camera");
             Camera uiCamera = b.Put<Camera>("Canvas/UICamera", c => { c.orthographicSize = b.Height / 2f; });
             uiCamera.transform.localPosition = new Vector3(0, 0, -10);
-            b.Put<VoicePlayScp>("VoicePlay", v =>  // the home's one goes on instead when the game is started from it
+            b.Put<VoicePlayScp>("VoicePlay", v =>  // the scene's own: its Start destroys it when the home's one lives on
             {
                 v.acTouch = Resources.Load<AudioClip>("Audio/touch");
                 v.acCubeClearLose = Resources.Load<AudioClip>("Audio/cubeclear_lose");

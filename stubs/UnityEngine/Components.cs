@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Texture : Object { }
     public class Texture2D : Texture { }
-    public class AudioClip : Object { }
+    public class AudioClip : Object { internal float length => 1; }
 
     public class Sprite : Object { public Texture2D texture => new Texture2D { name = name }; }
     public class Material : Object
@@ -70,12 +70,14 @@ namespace UnityEngine
         public float volume = 1;
         public bool loop;
 
-        public bool isPlaying { get; private set; }
+        float endAt = -1;
+        // a clip "plays" for its length in simulated time, a looped one until stopped
+        public bool isPlaying => endAt >= 0 && (loop || Time.time < endAt);
         /// <summary>The clips played, most recent last (the stand-in plays no sound).</summary>
         public readonly List<string> Played = new List<string>();
-        public void Play() { isPlaying = true; Played.Add(clip?.name); }
+        public void Play() { endAt = Time.time + (clip?.length ?? 0); Played.Add(clip?.name); }
         public void PlayOneShot(AudioClip c) => Played.Add(c?.name);
-        public void Stop() => isPlaying = false;
+        public void Stop() => endAt = -1;
 
     }
 
