@@ -80,7 +80,9 @@ namespace Tests
             Player p = Start(Classic);
             Assert.Equal(25, Count(v => v.camp == CAMP.RED && v.status == PieceScp.STATUS.BACK));
             Assert.Equal(25, Count(v => v.camp == CAMP.BLUE && v.status == PieceScp.STATUS.BACK));
-            Assert.Contains("经典翻棋", p.Do("show Canvas/MenuImage/MenuRule2Image"));
+            string rules = p.Do("show Canvas/MenuImage/MenuRule2Image");
+            Assert.Contains("MenuRule2Image/JUNQI_JINGDIANFANQI", rules);
+            Assert.DoesNotContain("MenuRule2Image/JUNQI_ZHADANFANQI", rules);
             Assert.Contains("biaoti03", Show(p, "ChessBoard/ChessBoardTitle"));
             Tap(p, 0, 0); // the board waits for the rules to be closed
             Assert.Equal(PieceScp.STATUS.BACK, At(0, 0).GetStatus());
@@ -289,6 +291,9 @@ namespace Tests
             p.Do("click Canvas/MenuImage/MenuStatImage/MenuStatSureButton");
             p.Do("click Canvas/MenuButton");
             p.Do("click Canvas/MenuImage/TestSaveChessBoardButton");
+            p.Do("click Canvas/MenuImage/MenuStartOverButton");  // a new deal, all face down
+            p.Frames(2);
+            Assert.Equal(PieceScp.STATUS.BACK, At(0, 0).GetStatus());
             p.Do("click Canvas/MenuImage/TestLoadChessBoardButton");
             Assert.Equal(flipped, Of(At(0, 0)));
         }

@@ -49,13 +49,11 @@ namespace Host
             b.Put<MenuStatCampScp>("Canvas/MenuImage/MenuStatImage/MenuStatCampRed");
             b.Put<MenuStatCampScp>("Canvas/MenuImage/MenuStatImage/MenuStatCampBlue");
             b.Put<MenuStatImageScp>("Canvas/MenuImage/MenuStatImage");
-            // the mode's rules at the start of a game (MenuImageScp shows the one of the mode)
+            // the mode's rules at the start of a game (MenuImageScp shows the one of the mode; their art is not here)
             b.Obj("Canvas/MenuImage/MenuRule2Image", active: false);
             b.Put<MenuRule2SureButtonScp>("Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
-            Rule(b, "JUNQI_JINGDIANFANQI", "经典翻棋：棋子背面朝上，首次翻出的棋子定阵营；扛旗或对方无棋可走即胜");
-            Rule(b, "JUNQI_ZHADANFANQI", "炸弹翻棋：双方排长全部换成炸弹");
-            Rule(b, "JUNQI_RANGZIFANQI", "让子翻棋：您执红方，转盘选出一枚红方棋子让掉");
-            Rule(b, "JUNQI_BAIBIANFANQI", "百变翻棋：排长翻出时转盘变身");
+            foreach (string mode in new[] { "JUNQI_JINGDIANFANQI", "JUNQI_ZHADANFANQI", "JUNQI_RANGZIFANQI", "JUNQI_BAIBIANFANQI" })
+                b.Obj("Canvas/MenuImage/MenuRule2Image/" + mode, active: false);
             b.Put<MenuImageScp>("Canvas/MenuImage");
             b.Put<MenuButtonScp>("Canvas/MenuButton");
 
@@ -74,11 +72,6 @@ namespace Host
             CanvasRate(b);
 
             b.Put<ChessBoardScp>("ChessBoard", s => { s.piecePrefab = piece.transform; s.arrowPrefab = arrow.transform; }, tag: "ChessBoard");
-        }
-
-        static void Rule(SceneBuilder b, string gameMode, string rule)
-        {
-            b.Obj("Canvas/MenuImage/MenuRule2Image/" + gameMode, active: false).GetComponent<Text>().text = rule;
         }
     }
 }

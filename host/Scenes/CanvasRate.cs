@@ -5,7 +5,7 @@ namespace Host
 {
     public static partial class SceneTables
     {
-        // The Junqi / CubeClear rate prompt (issue 6): `CanvasRate` with its panels' buttons (each reaches
+        // The Junqi / CubeClear rate prompt: `CanvasRate` with its panels' buttons (each reaches
         // CanvasRateScp through parent.parent), the test button that opens it, and `UICamera` that its Start finds.
         static void CanvasRate(SceneBuilder b)
         {

@@ -138,7 +138,7 @@ namespace Host
                 // wired as in the scene: the sound button's SwitchValue sets isOn and relies on it
                 scp.GetComponent<Toggle>().onValueChanged.AddListener(v => scp.OnValueChanged());
             }
-            // the language list (issue 6)
+            // the language list
             Place(setting + "/Board/LanguageSetting", 0, -2 * 0.12f * h, 0.8f * w, 0.1f * h);
             b.Put<LanguageSettingScp>(setting + "/Board/LanguageSetting");
             b.Put<LanguageSettingContentScp>(setting + "/Board/LanguageSetting/Template/Viewport/Content");

@@ -5,7 +5,7 @@ namespace Host
 {
     public static partial class SceneTables
     {
-        // The prefab Resources/Dialog/WarnDialog that WarnDialog.OpenWarnDialog puts under `Canvas` (issue 6):
+        // The prefab Resources/Dialog/WarnDialog that WarnDialog.OpenWarnDialog puts under `Canvas`:
         // the message `Text` and the `Button` that closes the dialog (or quits the app).
         static void WarnDialogPrefab(SceneBuilder b)
         {

@@ -6,7 +6,7 @@ namespace UnityEngine.Advertisements
 {
     public enum ShowResult
     {
-        Failed, Skipped, Finished
+        Finished
     }
 
     public class ShowOptions

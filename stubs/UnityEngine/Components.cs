@@ -10,7 +10,7 @@ namespace UnityEngine
     public class Texture2D : Texture { }
     public class AudioClip : Object { internal float length => 1; }
 
-    public class Sprite : Object { public Texture2D texture => new Texture2D { name = name }; }
+    public class Sprite : Object { }
     public class Material : Object
     {
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
@@ -92,13 +92,11 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public int Emitted;
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
-        public void Emit(int n) => Emitted += n;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceCamera }
     public class Canvas : Behaviour
     {
         public RenderMode renderMode;
@@ -108,7 +106,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum BlendMode { Zero = 0, One = 1, DstColor = 2, SrcColor = 3, OneMinusDstColor = 4, SrcAlpha = 5, OneMinusSrcColor = 6, DstAlpha = 7, OneMinusDstAlpha = 8, SrcAlphaSaturate = 9, OneMinusSrcAlpha = 10 }
+    public enum BlendMode { Zero = 0, One = 1 }
 }
 
 namespace UnityEngine.EventSystems

@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool destroyed;
         public virtual string name { get => _name; set => _name = value; }
         internal Object ShallowCopy() => (Object)MemberwiseClone();
-        public int GetInstanceID() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         public static bool operator ==(Object a, Object b)
         {
             bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
@@ -27,7 +26,6 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
-        public static void Destroy(Object obj) => Destroy(obj, 0);
         public static void Destroy(Object obj, float t) { if (obj) Runtime.Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (obj) Runtime.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
@@ -35,9 +33,7 @@ namespace UnityEngine
             var go = obj as GameObject ?? (obj as Component)?.gameObject;
             if (go) go.transform.root.gameObject.keep = true;
         }
-        public static T Instantiate<T>(T original) where T : Object => (T)Runtime.Clone(original, null, false, default, default);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Runtime.Clone(original, parent, false, default, default);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Runtime.Clone(original, parent, worldPositionStays, default, default);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Runtime.Clone(original, null, true, position, rotation, true);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Runtime.Clone(original, parent, true, position, rotation, true);
     }
@@ -107,9 +103,7 @@ namespace UnityEngine
         public GameObject gameObject { get => go; internal set => go = value; }
         public Transform transform => go.transform;
         public override string name { get => go.name; set => go.name = value; }
-        public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
         public T[] GetComponents<T>() => go.GetComponents<T>();
     }
 
@@ -139,7 +133,6 @@ namespace UnityEngine
             return c;
         }
         public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.Where(c => c.routine == routine).ToList()) c.Stop(); }
-        public void StopCoroutine(Coroutine c) { c?.Stop(); }
         public void StopAllCoroutines() { foreach (var c in coroutines.ToList()) c.Stop(); }
     }
 

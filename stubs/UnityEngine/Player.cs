@@ -42,7 +42,7 @@ namespace UnityEngine
         internal static void Clear() { EndFrame(); Array.Clear(held, 0, 3); mousePosition = Vector3.zero; }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+    public enum RuntimePlatform { IPhonePlayer, Android }
 
     public static class Application
     {
@@ -62,7 +62,6 @@ namespace UnityEngine
         public static void Log(object m) => Console.Error.WriteLine(m);
         public static void LogWarning(object m) => Console.Error.WriteLine("Warning: " + m);
         public static void LogError(object m) => Console.Error.WriteLine("Error: " + m);
-        public static void LogException(Exception e) => Runtime.LogException(e);
     }
 
     public static class PlayerPrefs
@@ -127,7 +126,7 @@ namespace UnityEngine
     }
 
     // A real GET: http(s) through HttpClient, file:// and plain paths from disk.
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<byte[]> task;
@@ -144,7 +143,6 @@ namespace UnityEngine
         public string error => task.IsFaulted ? task.Exception.InnerException.Message : null;
         public byte[] bytes => task.IsCompletedSuccessfully ? task.Result : new byte[0];
         public string text => System.Text.Encoding.UTF8.GetString(bytes);
-        public void Dispose() { }
     }
 
     public static class LayerMask

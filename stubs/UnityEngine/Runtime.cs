@@ -37,7 +37,7 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts (Unity logs them and goes on).</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
         public static bool Quitted { get; internal set; }
-        public static string ActiveScene { get; private set; } = "";
+        internal static string ActiveScene { get; private set; } = "";
 
         /// <summary>Empties the scene and the resources, sets time to 0: a fresh player.</summary>
         public static void Reset()
@@ -103,7 +103,7 @@ namespace UnityEngine
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException e) { LogException(e.InnerException); return null; }
         }
-        public static void LogException(Exception e)
+        internal static void LogException(Exception e)
         {
             lock (Exceptions) Exceptions.Add(e);
             Console.Error.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);

@@ -31,8 +31,6 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public Material material { get => mat ??= new Material(); set => mat = value; }
-        Material mat;
         public virtual void SetNativeSize() { }
     }
     public class MaskableGraphic : Graphic { }
@@ -81,7 +79,6 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
         }
         public class DropdownEvent : UnityEvent<int> { }
