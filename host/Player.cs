@@ -91,7 +91,7 @@ namespace Host
         static string Fire<T>(GameObject go, Action<T> change, params string[] handlers) where T : Selectable
         {
             var control = go.GetComponents<T>().FirstOrDefault();
-            if (control != null && !control.interactable) return "not interactable: " + go.name;
+            if (control != null && (!control.interactable || !control.enabled)) return "not interactable: " + go.name;
             if (control == null && typeof(T) != typeof(Button)) control = go.GetComponent<T>();
             if (control != null) change(control);
             foreach (var s in go.GetComponents<MonoBehaviour>())
@@ -144,6 +144,7 @@ namespace Host
                     case Graphic g when g.color.a == 0: break;  // fully transparent: not seen
                     case Image i when i.sprite != null: parts.Add("[" + i.sprite.name + "]" + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "")); break;
                     case RawImage r when r.texture != null: parts.Add("[" + r.texture.name + "]"); break;
+                    case RawImage r: parts.Add("[" + Hex(r.color) + "]"); break;  // no texture: Unity draws a rectangle of its colour
                     case Renderer m when m.material.mainTexture != null && FacesCamera(go): parts.Add("[" + m.material.mainTexture.name + "]"); break;
                     case Button b: parts.Add(b.interactable ? "{button}" : "{button disabled}"); break;
                     case Toggle tg: parts.Add(tg.isOn ? "{on}" : "{off}"); break;

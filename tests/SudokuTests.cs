@@ -59,6 +59,8 @@ namespace Tests
             Enumerable.Range(0, 9 * cols).Select(i => new Vector2Int(i / cols, i % cols)).Where(v => Num(v.x, v.y) <= 0).ToList();
         static string Text(string path) => GameObject.Find(path).GetComponent<Text>().text;
         static Color BGColor(int r, int c) => Board.GetPiece(r, c).transform.Find("BG").GetComponent<RawImage>().color;
+        // the print of cell (r, c) and its parts: the cells are printed row by row
+        string Cell(int r, int c) => Do("show Canvas/SudokuBoard/Board").Split("Canvas/SudokuBoard/Board/numPref(Clone)  ")[1 + r * 9 + c];
 
         void Tap(Vector2 v) => Do("tap " + (int)v.x + " " + (int)v.y);
         void Tap(int r, int c) => Tap(Board.RowCol2Screen(r, c));
@@ -114,6 +116,13 @@ namespace Tests
             Assert.Equal(new Color(220f / 255, 220f / 255, 220f / 255, 1), BGColor(2, 1));
             Assert.Equal(new Color(200f / 255, 200f / 255, 200f / 255, 1), BGColor(7, 1));  // another 7
             Assert.Equal(0, BGColor(4, 4).a);
+            Assert.Contains("/BG  [#C8C8C8]", Cell(0, 0));
+            Assert.Contains("/Outline  [#FFFFFF]", Cell(0, 0));
+            Assert.Contains("/BG  [#DCDCDC]", Cell(0, 3));
+            Assert.Contains("/BG  [#DCDCDC]", Cell(5, 0));
+            Assert.Contains("/BG  [#DCDCDC]", Cell(2, 1));
+            Assert.Contains("/BG  [#C8C8C8]", Cell(7, 1));
+            Assert.DoesNotContain("/BG  [", Cell(4, 4));
         }
 
         [Fact]
@@ -144,6 +153,13 @@ namespace Tests
             Assert.Equal(new[] { 3, 5 }, Board.GetPiece(hole.x, hole.y).GetNumDraft().OrderBy(n => n));
             Assert.Equal(0, Num(hole.x, hole.y));
             Assert.Equal("错误: 0/3", Text("Canvas/SudokuBoard/Error"));
+            string cell = Cell(hole.x, hole.y);
+            Assert.Contains("/NumDraft/Num3  [#", cell);
+            Assert.Contains("/NumDraft/Num5  [#", cell);
+            Assert.DoesNotContain("/NumDraft/Num4  [", cell);
+            Do("click Canvas/SudokuBoard/ToolsBar/Tools_Eraser");
+            Assert.DoesNotContain("/NumDraft/Num3  [", Cell(hole.x, hole.y));
+            Assert.DoesNotContain("/NumDraft/Num5  [", Cell(hole.x, hole.y));
         }
 
         [Fact]
@@ -195,10 +211,16 @@ namespace Tests
             Assert.Contains("Canvas/SudokuBoard/PauseImg", Do("show Canvas/SudokuBoard/PauseImg"));
             p.Wait(3);
             Assert.Equal(timer, Text("Canvas/SudokuBoard/Timer"));
+            foreach (string tool in new[] { "Undo", "Eraser", "Pencil", "Help" })
+                Assert.Equal("not interactable: Tools_" + tool, Do("click Canvas/SudokuBoard/ToolsBar/Tools_" + tool));
+            Assert.Contains("[Sudoku/Tools/09]", Do("show Canvas/SudokuBoard/ToolsBar/Tools_Pencil"));
+            Assert.Equal("1", Text("Canvas/SudokuBoard/ToolsBar/Tools_Help/Num/Text"));
             Do("click Canvas/SudokuBoard/PauseButton");
             p.Wait(2);
             Assert.NotEqual(timer, Text("Canvas/SudokuBoard/Timer"));
             Assert.Equal("错误: 0/3", Text("Canvas/SudokuBoard/Error"));
+            Do("click Canvas/SudokuBoard/ToolsBar/Tools_Pencil");
+            Assert.Contains("[Sudoku/Tools/009]", Do("show Canvas/SudokuBoard/ToolsBar/Tools_Pencil"));
         }
 
         [Fact]
@@ -317,7 +339,8 @@ namespace Tests
         [Fact]
         public void S14_TheLevelListPagesBackToAnEarlierLevelAndPlaysIt()
         {
-            Open(closeHome: false);  // a session that finished level 20 (page 2)
+            Open(closeHome: false);  // a session that finished level 5 and level 20 (page 2)
+            GameRecorderScp.GetGameRecorder().SetRecorder(RoundRecorder.Decode("SUDOKU_XIUXIAN_RONGYI|4||300|1|0|50|20180105|0||True"));
             GameRecorderScp.GetGameRecorder().SetRecorder(RoundRecorder.Decode("SUDOKU_XIUXIAN_RONGYI|4||300|1|0|100|20180120|0||True"));
             GameRecorderScp.GetGameRecorder().Save();
             Open(again: true);
@@ -337,7 +360,8 @@ namespace Tests
             Do("drag 200 1000 900 1000");  // no page before the first
             Assert.Equal("第 1 页", Text("Canvas/SudokuLevel/Board/Page/Label"));
             p.Wait(1);
-            Do("click Canvas/SudokuLevel/Board/Page/DropList/Drop07");
+            Do("click Canvas/SudokuLevel/Board/Page/DropList/Drop07");  // page 1 shows no level chosen: its part 5, level 5, is done
+            Assert.Contains("{button}", Do("show Canvas/SudokuLevel/Board/SureButton"));
             Do("click Canvas/SudokuLevel/Board/SureButton");
             Assert.Equal("第 7 关", Text("Canvas/SudokuBanner/Day"));
         }

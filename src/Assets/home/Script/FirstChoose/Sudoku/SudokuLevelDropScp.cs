@@ -37,6 +37,7 @@ namespace Sudoku
                 dropListScp.ClearAllChoose();
                 isChoosed = true;
                 outline.gameObject.SetActive(isChoosed);
+                GameObject.Find("SudokuLevel").GetComponent<SudokuLevelScp>().SetSureButton(isChoosed);
             }
         }
 
