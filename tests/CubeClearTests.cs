@@ -160,6 +160,7 @@ namespace Tests
             GAMEMODE mode = GAMEMODE.CUBECLEAR_XIAOMIEFANGKUAI;
             Player p = Start(mode);
             Assert.Contains("消除钻石方块过关", p.Do("show Canvas/RoundBoard"));
+            Assert.Equal(3, p.Do("show " + Board(mode)).Split('\n').Count(l => l.Contains("zuanshi")));
             for (int x = 0; x < 8; x++)
                 for (int y = 0; y < 8; y++)
                     Cell(mode, x, y).SetColour(y == 0 && x > 0 ? CubeClearPieceScp.DIAMOND : CubeClearPieceScp.EMPTY);
@@ -171,6 +172,11 @@ namespace Tests
             Assert.Contains("钻石:<color=#00FF00FF> 7", Text(p, "Canvas/ScoreInfoText"));
             p.Do("click Canvas/GameOverImg/ButtonLayout/GameOverNextButton");
             Assert.Equal(2, GameObject.Find("Canvas/ScoreLevel").GetComponent<ScoreScp>().GetScore());
+            for (int level = 2; level <= 20; level++) // level + 2 diamonds (at most 8), each on its own cell
+            {
+                Assert.Equal(Mathf.Min(level + 2, 8), p.Do("show " + Board(mode)).Split('\n').Count(l => l.Contains("zuanshi")));
+                GameObject.Find(Board(mode)).GetComponent<CubeClearBoardScp>().NextLevel();
+            }
 
             p = Start(mode);
             Checkerboard(mode);
@@ -233,6 +239,13 @@ namespace Tests
             Assert.Contains("可横向、斜向消除", p.Do("show Canvas/ToolsPauseImg"));
             p.Do("click Canvas/ToolsPauseImg/CubeClearHelpButton/CubeClearHelpImg/CubeClearHelpSureButton");
             Assert.False(GameObject.Find("Canvas/ToolsPauseImg/CubeClearHelpButton/CubeClearHelpImg").activeSelf);
+            foreach (string tool in new[] { "Lucky", "Colour", "Refresh", "Hammer", "Add", "Undo" })
+            {
+                p.Do("click Canvas/Tools" + tool + "Button");
+                Assert.Contains("{playing CubeClear/Video/TOOLS_" + tool.ToUpper() + "}", p.Do("show Canvas/VideoBG"));
+                p.Do("wait 4");
+                Assert.False(GameObject.Find("Canvas/VideoBG").activeSelf);
+            }
         }
 
         [Fact]

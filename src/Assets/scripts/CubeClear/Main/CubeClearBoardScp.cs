@@ -368,11 +368,12 @@ namespace CubeClear
             {
                 for (int i = 0; i < Mathf.Min(level + 2, sizeFour); i++)
                 {
-                    cells[cellCoords[Random.Range(0, cellCoords.Count)]].SetColour(CubeClearPieceScp.DIAMOND);
+                    List<Vector2Int> noDiamond = cellCoords.FindAll(c => cells[c].colour != CubeClearPieceScp.DIAMOND);
+                    cells[noDiamond[Random.Range(0, noDiamond.Count)]].SetColour(CubeClearPieceScp.DIAMOND);
                 }
                 RoundBoardScp roundBoard = ui.Find("RoundBoard").GetComponent<RoundBoardScp>();
                 roundBoard.gameObject.SetActive(true);
-                roundBoard.GetComponent<RawImage>().color = Color.white; // HideAfterWhile faded the banner
+                roundBoard.GetComponent<RawImage>().color = Color.white; // HideAfterWhile 淡出了横幅, 恢复颜色
                 roundBoard.transform.Find("Info").GetComponent<Text>().color = Color.white;
                 roundBoard.SetLevel(level);
                 roundBoard.SetInfo();
@@ -438,13 +439,6 @@ namespace CubeClear
             {
                 scoreBest = Mathf.Max(scoreBest, record.T1);
             }
-        }
-
-        // 退出时未结束的一局也存入记录
-        void OnApplicationQuit()
-        {
-            if (!isGameOver && score > 0)
-                SaveScore();
         }
 
         // 本局分数存入记录: 近期保留 31 天, 历史保留前 7 名

@@ -29,6 +29,7 @@ namespace CubeClear
         {
             isGift = name == "ToolsGiftButton";
             AddNumber(0);
+            VideoBGScp.videoPathTools[toolsType] = "CubeClear/Video/" + toolsType;
             if (!isGift)
                 return;
             LanguageBase.SetLanguage_RawImage(transform.Find("Img"));
