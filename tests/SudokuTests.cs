@@ -221,6 +221,18 @@ namespace Tests
             Assert.Equal("错误: 0/3", Text("Canvas/SudokuBoard/Error"));
             Do("click Canvas/SudokuBoard/ToolsBar/Tools_Pencil");
             Assert.Contains("[Sudoku/Tools/009]", Do("show Canvas/SudokuBoard/ToolsBar/Tools_Pencil"));
+            Do("click Canvas/SudokuBoard/ToolsBar/Tools_Pencil");
+
+            // a row completed just before a pause: its cells take numbers again in the next round
+            var row = Holes().Where(h => h.x == 0).ToList();
+            foreach (var h in row) Write(h, Answer[h.x][h.y]);
+            Do("click Canvas/SudokuBoard/PauseButton");
+            Do("click Canvas/SudokuBoard/PauseButton");
+            Lose();
+            Thread.Sleep(1200);  // the round is recorded by the save thread
+            Do("click Canvas/SudokuGameOver/ButtonBar/SureButton");
+            Write(row[0], Answer[row[0].x][row[0].y]);
+            Assert.Equal(Answer[row[0].x][row[0].y], Num(row[0].x, row[0].y));
         }
 
         [Fact]
@@ -266,6 +278,10 @@ namespace Tests
             Assert.Equal(90, Holes(21).Count);
             Transform board = GameObject.Find("Canvas/SudokuBoard/Board").transform;
             float x0 = board.localPosition.x, cell = Board.RowCol2Screen(0, 1).x - Board.RowCol2Screen(0, 0).x;
+            Do("drag 600 1000 500 1000");  // two short drags are no swipe
+            Do("drag 600 1000 500 1000");
+            p.Wait(2);
+            Assert.Equal(x0, board.localPosition.x, 1);
             Do("drag 900 1000 300 1000");
             p.Wait(2);
             Assert.Equal(x0 - 6 * cell, board.localPosition.x, 1);
@@ -316,6 +332,11 @@ namespace Tests
             Assert.Equal(now.ToString("yyyy年MM月"), Text("Canvas/SudokuCalendar/Board/Month/Label"));
             Assert.Equal("0/" + DateTime.DaysInMonth(now.Year, now.Month), Text("Canvas/SudokuCalendar/Board/Month/Progress"));
             Assert.Equal("开始", Text("Canvas/SudokuCalendar/Board/SureButton/Text"));
+            MonthScp month = Find<MonthScp>("Canvas/SudokuCalendar/Board/Month");
+            month.SetMonth(now.AddMonths(-11).ToString("yyyyMM"));
+            month.AddYear();  // a year on would pass today
+            Assert.Equal(now.AddMonths(-11).ToString("yyyy年MM月"), Text("Canvas/SudokuCalendar/Board/Month/Label"));
+            month.SetMonth(now.ToString("yyyyMM"));
             Do("drag 200 1000 900 1000");  // back a month
             Assert.Equal(now.AddMonths(-1).ToString("yyyy年MM月"), Text("Canvas/SudokuCalendar/Board/Month/Label"));
             Do("click Canvas/SudokuCalendar/Board/Month/ArrowDown");

@@ -103,6 +103,7 @@ namespace Sudoku
                     SetColorNum(STATUS.UNKOWN);
                 isWritingRight = false;
                 isWritingFalse = false;
+                isFulling = false;
             }
         }
         public void Init(int _n)

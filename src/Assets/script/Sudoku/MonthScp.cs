@@ -81,11 +81,14 @@ namespace Sudoku
             DateTime dt = ToolsScp.Tools.GetDateTime(timeStamp);
 
             DateTime dtAfter1 = dt.AddYears(1);
+            float dateScale = SudokuCalendarScp.DateScale(dtAfter1);
+            if (dateScale >= 0 && dateScale <= 1)
+            {
+                SetMonth(dtAfter1.ToString("yyyyMM"));
+                sudokuCalendarBoardScp.SetCalendar(dtAfter1);
 
-            SetMonth(dtAfter1.ToString("yyyyMM"));
-            sudokuCalendarBoardScp.SetCalendar(dtAfter1);
-
-            ShowMonthDropList();
+                ShowMonthDropList();
+            }
         }
 
         public void MinusYear()

@@ -31,6 +31,7 @@ namespace Sudoku
 		private bool isWinner = true;
 		private Thread gameSaveThr = null;
 		private bool gameSaveQuitSignal = false;
+		private readonly object gameSaveLock = new object();//保存线程与主线程共用记录的锁
 		private bool inited = false;
 		//每张图片大小
 		public float originWidth;
@@ -248,8 +249,11 @@ namespace Sudoku
 				Thread.Sleep(1000);
 				if (!IsPause() && IsClickOn())
 				{
-					UpdateRoundRecorder();
-					gameRecorderScp.Save();
+					lock (gameSaveLock)
+					{
+						UpdateRoundRecorder();
+						gameRecorderScp.Save();
+					}
 				}
 				if (gameSaveQuitSignal) break;
 			}
@@ -303,6 +307,7 @@ namespace Sudoku
 						if (Input.GetMouseButtonDown(0))
 						{
 							isMouseUp = false;
+							moveTotal = 0;
 							mouseScreenPosDown = sudokuBGScp.GetMousePositionInScreen();
 							mouseScreenPosBefore = mouseScreenPosDown;
 							//首先获取屏幕上的棋盘位置(按下才给出标记)
@@ -479,8 +484,11 @@ namespace Sudoku
 		}
 		public void DeleteRecord()
 		{
-			gameRecorderScp.Delete(roundRecorder);
-			roundRecorder = null;
+			lock (gameSaveLock)
+			{
+				gameRecorderScp.Delete(roundRecorder);
+				roundRecorder = null;
+			}
 		}
 		//迭代器，方便遍历二维数组
 		private IEnumerable<Tuple<Vector2Int, SudokuNumPrefScp>> NumPrefIter()
@@ -499,13 +507,16 @@ namespace Sudoku
 			//将数据取出为二维数组
 			sudokuData = SudokuDataScp.GetSudokuDataScp();
 			gameRecorderScp = GameRecorderScp.GetGameRecorder();
-			//判断是否存在已有游戏
-			if (!LoadOldSudoku())
+			lock (gameSaveLock)
 			{
-				//新建游戏
-				LoadNewSudoku();
+				//判断是否存在已有游戏
+				if (!LoadOldSudoku())
+				{
+					//新建游戏
+					LoadNewSudoku();
+				}
+				isGameOver = false;
 			}
-			isGameOver = false;
 		}
 		private bool LoadOldSudoku()
 		{

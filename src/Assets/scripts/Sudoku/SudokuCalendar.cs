@@ -125,7 +125,7 @@ namespace Sudoku
                 {
                     mouseDownPositionScreen = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                 }
-                else if (Input.GetMouseButtonUp(0))
+                if (Input.GetMouseButtonUp(0))
                 {
                     mouseUpPositionScreen = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                 }
