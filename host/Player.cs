@@ -48,6 +48,9 @@ namespace Host
             var a = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             if (a.Length == 0 || a[0].StartsWith("#")) return "";
             float F(int i) => float.Parse(a[i], CultureInfo.InvariantCulture);
+            if ((a[0] == "tap" || a[0] == "drag" || a[0] == "wait") && a.Skip(1).Any(x => !float.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+                || a[0] == "select" && a.Length > 2 && !int.TryParse(a[2], out _))
+                return "not a number: " + line.Trim();
             switch (a[0])
             {
                 case "click": return Press(a, 2, go => Fire<Button>(go, b => b.onClick.Invoke(), "Click", "OnClick"));
@@ -140,8 +143,8 @@ namespace Host
             {
                 switch (c)
                 {
-                    case Text t: parts.Add("\"" + t.text.Replace("\n", "\\n") + "\"" + (t.color != Color.white ? " " + Hex(t.color) : "")); break;
                     case Graphic g when g.color.a == 0: break;  // fully transparent: not seen
+                    case Text t: parts.Add("\"" + t.text.Replace("\n", "\\n") + "\"" + (t.color != Color.white ? " " + Hex(t.color) : "")); break;
                     case Image i when i.sprite != null: parts.Add("[" + i.sprite.name + "]" + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "")); break;
                     case RawImage r when r.texture != null: parts.Add("[" + r.texture.name + "]"); break;
                     case RawImage r: parts.Add("[" + Hex(r.color) + "]"); break;  // no texture: Unity draws a rectangle of its colour

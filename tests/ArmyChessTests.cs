@@ -127,7 +127,11 @@ namespace Tests
             Player p = Start(Classic);
             p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
             CAMP camp = At(0, 0).GetCamp();
+            Assert.Equal("not a number: tap 1O6 209", p.Do("tap 1O6 209"));
             Tap(p, 0, 0);
+            Assert.Contains("Canvas/CampPlayer/Text  \"\"", p.Do("show Canvas/CampPlayer"));
+            p.Wait(4);
+            Assert.DoesNotContain("\"", p.Do("show Canvas/CampPlayer"));  // the camp banner has faded out
             Assert.Equal(PieceScp.STATUS.FRONT, At(0, 0).GetStatus());
             Assert.Equal(camp, Board.campPlayer);
             Assert.NotEqual(camp, Board.campAI);

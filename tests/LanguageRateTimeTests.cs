@@ -144,6 +144,7 @@ namespace Tests
 
             Played(p, 30);
             Assert.Contains("\"登录1.5个小时：", Canvas(p));
+            Assert.Contains("\"疲劳时间(50%奖励)\" #FF4C00", Canvas(p));
             p.Do("click Canvas/WarnDialog(Clone)/Button");
             Assert.True(p.Quitted);
         }

@@ -96,6 +96,12 @@ namespace Tests
             p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
             p.Wait(1.1f);  // the begin sound after the touch sound
             Assert.Equal("Audio/armychess_begin", voicePlay.GetComponent<AudioSource>().clip.name);
+
+            voicePlay.GetComponent<AudioControl.VoicePlayScp>().IsReload = true;  // the home scene again, once
+            p.Wait(2.1f);
+            p.Do("click Canvas/MainDialog/ArmyChessClassicalButton");
+            p.Frames(2);
+            Assert.NotNull(GameObject.Find("ChessBoard"));
         }
 
         [Fact]  // L9
@@ -134,7 +140,7 @@ namespace Tests
             {
                 Console.SetError(err);
             }
-            Assert.Contains("MTA event click_junqi {click_junqi_baibian: 1}", log.ToString());
+            Assert.Contains("MTA event click_junqi {click_junqi_baibian: 1} (app YOUR_JUNQI_ANDROID_APP_KEY)", log.ToString());
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Tencent MTA analytics SDK (MtaService, MtaAppMonitor): sends nothing, logs each event it is
-// given. Only the members that home.GameStatScp calls.
+// given with the app key that started the service. Only the members that home.GameStatScp calls.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -29,8 +29,14 @@ public class MtaService
         INSTANT
     }
 
+    static string appKey;
     static string customUserId;
     static MTAStatReportStrategy strategy;
+
+    public static void StartStatServiceWithAppKey(string key)
+    {
+        appKey = key;
+    }
 
     public static void SetDebugEnable(bool enable)
     {
@@ -56,7 +62,7 @@ public class MtaService
 
     public static void TrackCustomKVEvent(string eventId, Dictionary<string, string> attributes)
     {
-        Debug.Log(string.Format("MTA event {0} {{{1}}}", eventId,
-            string.Join(", ", attributes.Select(kv => kv.Key + ": " + kv.Value))));
+        Debug.Log(string.Format("MTA event {0} {{{1}}} (app {2})", eventId,
+            string.Join(", ", attributes.Select(kv => kv.Key + ": " + kv.Value)), appKey));
     }
 }

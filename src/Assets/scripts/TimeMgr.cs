@@ -312,7 +312,7 @@ public class TimeMgr : MonoBehaviour
             }
         }
 
-        if (Hour <= 1)
+        if (CallBack.IsAdult && Hour <= 1)
         {
             SetHealthTime(true);
         }

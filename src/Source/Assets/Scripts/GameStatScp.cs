@@ -106,6 +106,7 @@ public class GameStatScp
         MtaService.SetCustomUserId("YOUR_CUSTOM_USER_ID");
         MtaService.SetStatSendStrategy(MtaService.MTAStatReportStrategy.INSTANT);
         string appKey = GetAppKey();
+        MtaService.StartStatServiceWithAppKey(appKey);
         MtaAppMonitor mtaAppMonitor = new MtaAppMonitor("download");
         mtaAppMonitor.RequestSize = 1000;
         mtaAppMonitor.ResponseSize = 304;

@@ -77,6 +77,7 @@ namespace AudioControl
             if (CallBack.IsReload || IsReload)
             {
                 CallBack.IsReload = false;
+                IsReload = false;
                 StartCoroutine(wiat2());
             }
         }
