@@ -54,6 +54,7 @@ namespace CubeClear {
 
         // Coroutine
         private IEnumerator fingerCoroutine = null;
+        private IEnumerator hammerCoroutine = null;
         
         // Canvas
         private static Vector3 fingerScale;
@@ -263,7 +264,12 @@ namespace CubeClear {
             hammer.gameObject.SetActive(true);
             var hammerAnimator = hammer.GetComponent<Animator>();
             hammerAnimator.Play("HammerHit");
-            StartCoroutine(StopHammerAfterWhile());
+            if (hammerCoroutine != null)
+            {
+                StopCoroutine(hammerCoroutine);
+            }
+            hammerCoroutine = StopHammerAfterWhile();
+            StartCoroutine(hammerCoroutine);
         }
 
         private IEnumerator StopHammerAfterWhile()
