@@ -110,7 +110,9 @@ namespace Tests
             p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
             p.Wait(0.5f);
             Assert.Contains("让子中", p.Do("show Canvas/BianshenImage"));
-            Assert.Equal(10, p.Do("show Canvas/BianshenImage/WheelImage").Split('\n').Count(l => l.EndsWith(")") && l.Contains("PieceInUI(Clone)  ")));
+            string[] wheel = p.Do("show Canvas/BianshenImage/WheelImage").Split('\n').Where(l => l.EndsWith(")") && l.Contains("PieceInUI(Clone)  ")).ToArray();
+            Assert.Equal(10, wheel.Length);
+            Assert.All(wheel, l => Assert.InRange(int.Parse(l.Split('(', ',')[2]), 440, 640));  // around the wheel at (540,960)
             p.Do("click Canvas/BianshenImage/BianshenSureButton");
             p.Wait(1.5f);
             Assert.Contains("已选定角色", p.Do("show Canvas/BianshenImage"));
@@ -198,6 +200,7 @@ namespace Tests
         {
             string board = Saved(Flags[0], Flags[1], "RED,LIANZHANG,FRONT,5,4", "BLUE,YINZHANG,FRONT,7,0");
             Player p = Start(Classic, board);
+            StatisticScp.RecordWin(Classic);  // a win streak that the draw ends
             Board.drawPieceActionCnt = 19;
             Tap(p, 5, 4);
             Tap(p, 4, 4);
@@ -213,6 +216,9 @@ namespace Tests
             Assert.Contains("和棋", p.Do("show Canvas/GameOverImage"));
             p.Do("click Canvas/GameOverImage/GameOverSureButton");
             Assert.Equal(draw + 1, StatisticScp.GetDraw(Classic));
+            int wins = StatisticScp.GetWinStreak(Classic) + 1;
+            for (int i = 0; i < wins; i++) StatisticScp.RecordWin(Classic);
+            Assert.Equal(wins, StatisticScp.GetWinStreak(Classic));
         }
 
         [Fact]
@@ -273,12 +279,26 @@ namespace Tests
             Assert.NotEqual(ROLE.PAIZHANG, At(5, 4).GetRole());
             Assert.Contains("已选定角色", chosen);
             Assert.Equal(1, Board.bianshengCntRed);
+
+            VirtualChessBoard b = new VirtualChessBoard(Saved(Flags[0], Flags[1], "RED,PAIZHANG,BACK,5,4"));  // a change of camp undone
+            b.ChangePiece(b.pieces[5, 4], new VirtualPiece(CAMP.BLUE, ROLE.SILING, PieceScp.STATUS.FRONT, new Vector2(5, 4)));
+            b.BackPice();
+            Assert.Equal(CAMP.RED, b.pieces[5, 4].camp);
+            Assert.Equal(1, b.GetPieceNum(CAMP.RED, ROLE.PAIZHANG));
+            Assert.Equal(0, b.GetPieceNum(CAMP.BLUE, ROLE.SILING));
         }
 
         [Fact]
         public void A10_A11_ResumeAfterQuitting_StatsOfAResumedBombGame_TestSaveLoad()
         {
-            Player p = Start(GAMEMODE.JUNQI_ZHADANFANQI);
+            Player p = Start(Classic, Saved(Flags[0], Flags[1], "RED,LIANZHANG,FRONT,5,4", "BLUE,YINZHANG,FRONT,7,0", "BLUE,PAIZHANG,BACK,10,4"));
+            Tap(p, 5, 4);
+            Tap(p, 4, 4);
+            p.Do("quit");  // before the AI answers: it answers on the next start
+            p = Start(Classic, null, true);
+            Until(p, () => At(7, 0) == null || At(10, 4).GetStatus() != PieceScp.STATUS.BACK);
+
+            p = Start(GAMEMODE.JUNQI_ZHADANFANQI);
             p.Do("click Canvas/MenuImage/MenuRule2Image/MenuRule2SureButton");
             Tap(p, 0, 0);
             string flipped = Of(At(0, 0));
@@ -286,6 +306,7 @@ namespace Tests
             p = Start(GAMEMODE.JUNQI_ZHADANFANQI, null, true);
             Assert.StartsWith("not on screen", p.Do("show Canvas/MenuImage"));
             Assert.Equal(flipped, Of(At(0, 0)));
+            Until(p, () => Count(v => v.status == PieceScp.STATUS.FRONT) == 2);  // the AI flips after the flip
             p.Do("click Canvas/MenuButton");
             p.Do("click Canvas/MenuImage/MenuStatButton");
             string stat = p.Do("show Canvas/MenuImage/MenuStatImage");

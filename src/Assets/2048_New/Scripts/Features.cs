@@ -138,6 +138,7 @@ namespace home
             {
                 stat[key] = 1;
             }
+            stat[GetKey(gameMode, STATCATE.WINSTREAKNOW)] = 0;
             Save();
         }
         public static int GetDraw(GameStarterScp.GAMEMODE gameMode)
@@ -157,6 +158,7 @@ namespace home
             {
                 stat[key] = 1;
             }
+            stat[GetKey(gameMode, STATCATE.WINSTREAKNOW)] = 0;
             Save();
         }
         public static int GetLose(GameStarterScp.GAMEMODE gameMode)

@@ -36,7 +36,7 @@ namespace ArmyChess
                 yield return new WaitForSeconds(seconds);
             }
 
-            for (int i = 0; i < Random.Range(3, 6); i++)
+            for (int i = 0, n = Random.Range(3, 6); i < n; i++)
             {
                 pieceList[needle].DeOutline();
                 needle++;
@@ -83,13 +83,13 @@ namespace ArmyChess
                 {
                     angle = (0 - 360f * i / cnt);
                     angle = angle / 360f * 2.0f * Mathf.PI;
-                    pos = new Vector3(radiusX * Mathf.Cos(angle), 1, radiusZ * Mathf.Sin(angle));
+                    pos = centerPos + new Vector3(radiusX * Mathf.Cos(angle), 1, radiusZ * Mathf.Sin(angle));
                 }
                 else
                 {
                     angle = (0 - 360f * i / cnt);
                     angle = angle / 360f * 2.0f * Mathf.PI;
-                    pos = new Vector3(radiusX * Mathf.Cos(angle), 1, radiusZ * Mathf.Sin(angle));
+                    pos = centerPos + new Vector3(radiusX * Mathf.Cos(angle), 1, radiusZ * Mathf.Sin(angle));
                 }
 
                 Transform trans = Instantiate<Transform>(piecePrefab, pos, transform.rotation, transform);

@@ -217,7 +217,8 @@ public class ChessBoardScp : MonoBehaviour
         aiPieceActionUsageList = new List<int>();
 
         VirtualChessBoard vChessBoard = (VirtualChessBoard)_vChessBoard;
-        PieceAction pieceAction = playerCurrent.AIRun(vChessBoard, threadNum);
+        PlayerScp.Player player = playerCurrent;
+        PieceAction pieceAction = player.AIRun(vChessBoard, threadNum);
 
         var end = System.DateTime.Now;
         double interval = end.Subtract(start).TotalMilliseconds;
@@ -231,7 +232,7 @@ public class ChessBoardScp : MonoBehaviour
 
         for (int i = 0; i < threadNum; ++i)
         {
-            var prop = playerCurrent.AIEffect(i);
+            var prop = player.AIEffect(i);
             aiPieceActionTotalList.Add(prop.T1);
             aiPieceActionUsageList.Add(prop.T2);
         }
@@ -501,6 +502,10 @@ public class ChessBoardScp : MonoBehaviour
         InitPlayers();
         InitPieces(_vChessBoard);
         virtualChessBoard = _vChessBoard;
+        if (virtualChessBoard.campCurrent == campAI)
+        {
+            TurnPlayer();
+        }
     }
 
     public bool LoadChessBoard()
@@ -522,6 +527,11 @@ public class ChessBoardScp : MonoBehaviour
             InitPlayers();
             InitPieces(_vChessBoard);
             virtualChessBoard = _vChessBoard;
+            // 存档时轮到AI走棋，则由AI继续
+            if (virtualChessBoard.campCurrent == campAI)
+            {
+                TurnPlayer();
+            }
 
             return true;
         }
@@ -625,6 +635,7 @@ public class ChessBoardScp : MonoBehaviour
         {
             playerCurrent = playerRed;
         }
+        virtualChessBoard.campCurrent = playerCurrent.GetCamp();
     }
 
     public Transform GetPiece(int row, int col)
@@ -811,6 +822,8 @@ public class ChessBoardScp : MonoBehaviour
 
             virtualChessBoard.RecordPieceAction(pieceAction);
             virtualChessBoard.ActionPiece(pieceAction);
+            // 翻棋后轮到对方
+            virtualChessBoard.campCurrent = (playerCurrent == playerRed) ? PieceScp.CAMP.BLUE : PieceScp.CAMP.RED;
             SaveChessBoard();
         }
         drawPieceActionCnt = 0;

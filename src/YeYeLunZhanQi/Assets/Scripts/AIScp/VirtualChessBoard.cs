@@ -13,6 +13,7 @@ namespace AIScp
         public const int colNum = 5;
         public PieceScp.CAMP campPlayer;
         public PieceScp.CAMP campAI;
+        public PieceScp.CAMP campCurrent;
         public int bianshengCntRed;
         public int bianshengCntBlue;
         public int rangziCntRed;
@@ -401,6 +402,11 @@ namespace AIScp
             rangziCntRed = Int32.Parse(rangziCntRedStr);
             rangziCntBlue = Int32.Parse(rangziCntBlueStr);
             undoCntPlayer = Int32.Parse(undoCntPlayerStr);
+            // 轮到走棋的一方
+            if (arr.Length > 9)
+            {
+                campCurrent = (PieceScp.CAMP)Enum.Parse(typeof(PieceScp.CAMP), arr[9]);
+            }
             // 棋子总数（炸弹翻棋、百变翻棋会改变）
             if (arr.Length > 8)
             {
@@ -501,6 +507,11 @@ namespace AIScp
             }
             virtualChessBoard.InitPieceScore();
             virtualChessBoard.InitEncampmentScore();
+            virtualChessBoard.bianshengCntRed = bianshengCntRed;
+            virtualChessBoard.bianshengCntBlue = bianshengCntBlue;
+            virtualChessBoard.rangziCntRed = rangziCntRed;
+            virtualChessBoard.rangziCntBlue = rangziCntBlue;
+            virtualChessBoard.undoCntPlayer = undoCntPlayer;
             return virtualChessBoard;
         }
 
@@ -805,7 +816,7 @@ namespace AIScp
                             VirtualPiece pieceOld = pieces[row, col];
                             PieceScp.ROLE roleOld = pieceOld.role;
                             PieceScp.ROLE role = step.role;
-                            VirtualPiece pieceNew = new VirtualPiece(pieceOld.camp, role, PieceScp.STATUS.BACK, pieceOld.rowCol);
+                            VirtualPiece pieceNew = new VirtualPiece(step.camp, role, PieceScp.STATUS.BACK, pieceOld.rowCol);
                             PieceScp.CAMP oldCamp = pieceOld.camp;
                             PieceScp.CAMP newCamp = pieceNew.camp;
                             pieces[row, col] = pieceNew;
@@ -2843,7 +2854,7 @@ namespace AIScp
                     totleList.Add(ele.Key + "," + ext.Key + "," + ext.Value);
                 }
             }
-            string result = String.Join(";", list.ToArray()) + "|" + campPlayerStr + "|" + campAIStr + "|" + bianshengCntRed + "|" + bianshengCntBlue + "|" + rangziCntRed + "|" + rangziCntBlue + "|" + undoCntPlayer + "|" + String.Join(";", totleList.ToArray());
+            string result = String.Join(";", list.ToArray()) + "|" + campPlayerStr + "|" + campAIStr + "|" + bianshengCntRed + "|" + bianshengCntBlue + "|" + rangziCntRed + "|" + rangziCntBlue + "|" + undoCntPlayer + "|" + String.Join(";", totleList.ToArray()) + "|" + campCurrent;
             return result;
         }
     }
