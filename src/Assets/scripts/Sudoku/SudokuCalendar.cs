@@ -181,11 +181,11 @@ namespace Sudoku
 
             Transform parentTransform = transform.Find("Day");
             Vector2Int rowColChooseDay = new Vector2Int(-1, -1);
-            foreach (Triple<string, int, int> dayOfMonj in GetDaysOfMonth(strMonth))
+            foreach (Triple<string, int, int> dayOfMonth in GetDaysOfMonth(strMonth))
             {
-                string day = dayOfMonj.T1;
-                int weekth = dayOfMonj.T2;
-                int week = dayOfMonj.T3;
+                string day = dayOfMonth.T1;
+                int weekth = dayOfMonth.T2;
+                int week = dayOfMonth.T3;
                 Vector2Int rowCol = WeekToRowCol(weekth, week);
                 int row = rowCol.x;
                 int col = rowCol.y;
