@@ -20,7 +20,7 @@ namespace Sudoku
         {
             sudokuLevelScp = GameObject.Find("SudokuLevel").GetComponent<SudokuLevelScp>();
 
-            int numOfDrop = 16;
+            int numOfDrop = SudokuLevelScp.partCntOfOnePage;
             dropList = new SudokuLevelDropScp[numOfDrop];
 
             dropList[0] = transform.Find("Drop01").GetComponent<SudokuLevelDropScp>();
@@ -46,7 +46,7 @@ namespace Sudoku
 
         private IEnumerable<SudokuLevelDropScp> DropIter()
         {
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < SudokuLevelScp.partCntOfOnePage; i++)
             {
                 yield return dropList[i];
             }
@@ -92,7 +92,7 @@ namespace Sudoku
 
             bool hasChoosed = false;
             // 挨个显示
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < SudokuLevelScp.partCntOfOnePage; i++)
             {
                 yield return new WaitForSeconds(waitSec);
 
