@@ -175,7 +175,7 @@ public class PieceScp : MonoBehaviour
         campMeshRenderer.material.mainTexture = (Texture)Resources.Load(campPath);
 
         MeshRenderer roleMeshRenderer = roleTrans.GetComponent<MeshRenderer>();
-        roleMeshRenderer.material.mainTexture = (Texture)Resources.Load(roleResourcePath[GetKey(new object[] { camp, role })]);
+        roleMeshRenderer.material.mainTexture = (Texture)Resources.Load(roleResourcePath[GetKey(camp, role)]);
         MeshRenderer outLineMeshRenderer = outLine.GetComponent<MeshRenderer>();
         outLineMeshRenderer.material.mainTexture = (Texture)Resources.Load(outlinePath);
 

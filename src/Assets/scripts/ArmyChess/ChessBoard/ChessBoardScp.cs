@@ -262,9 +262,9 @@ public class ChessBoardScp : MonoBehaviour
                 string title;
                 string description;
 
-                int win = (int)StatisticScp.GetWin(gameMode);
-                int draw = (int)StatisticScp.GetDraw(gameMode);
-                int lose = (int)StatisticScp.GetLose(gameMode);
+                int win = StatisticScp.GetWin(gameMode);
+                int draw = StatisticScp.GetDraw(gameMode);
+                int lose = StatisticScp.GetLose(gameMode);
                 win++;
                 int cnt = win + draw + lose;
                 title = "恭喜胜利！";

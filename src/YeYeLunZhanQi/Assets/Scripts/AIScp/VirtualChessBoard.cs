@@ -2229,8 +2229,8 @@ namespace AIScp
                 {
                     if (d1[key].T3 <= 1)
                     {
-                        int rowDest2 = (int)d1[key].T1.x;
-                        int colDest2 = (int)d1[key].T1.y;
+                        int rowDest2 = d1[key].T1.x;
+                        int colDest2 = d1[key].T1.y;
                         if (pieces[rowDest2, colDest2] != null && roleFrom != pieces[rowDest2, colDest2].role)
                         {
                             bestTuple.T2 = PieceAction.ID2.KILL;
