@@ -9,21 +9,21 @@ namespace ArmyChess
     {
         private GameStarterScp.GAMEMODE gameMode;
         private VoicePlayScp voicePlayScp;
-        private Transform menuStat2Image;
+        private Transform menuRule2Image;
         private MenuSureButtonScp menueSureButtonScp;
 
         void Start ()
         {
             gameMode = (GameStarterScp.GAMEMODE)System.Enum.Parse(typeof(GameStarterScp.GAMEMODE), PlayerPrefs.GetString("game_mode"));
             voicePlayScp = GameObject.Find("VoicePlay").GetComponent<VoicePlayScp>();
-            menuStat2Image = this.transform.parent;
+            menuRule2Image = this.transform.parent;
             menueSureButtonScp = GameObject.Find("MenuSureButton").GetComponent<MenuSureButtonScp>();
         }
 
 	    public void Click ()
         {
             StartCoroutine(voicePlayScp.PlayAudio_Touch());
-            menuStat2Image.gameObject.SetActive(false);
+            menuRule2Image.gameObject.SetActive(false);
             CanvasScp canvasScp = GameObject.Find("Canvas").GetComponent<CanvasScp>();
             if (gameMode != GameStarterScp.GAMEMODE.JUNQI_RANGZIFANQI)
             {

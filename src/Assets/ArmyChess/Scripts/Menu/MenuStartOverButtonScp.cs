@@ -9,7 +9,7 @@ namespace ArmyChess
         void Start()
         {
             voicePlayScp = GameObject.Find("VoicePlay").GetComponent<VoicePlayScp>();
-            menuButton = transform.parent;
+            menuImage = transform.parent;
         }
 
         public void Click()
@@ -17,7 +17,7 @@ namespace ArmyChess
             StartCoroutine(voicePlayScp.PlayAudio_Touch());
 
             StartOverGame();
-            menuButton.gameObject.SetActive(false);
+            menuImage.gameObject.SetActive(false);
         }
 
         public static void StartOverGame()
@@ -49,6 +49,6 @@ namespace ArmyChess
         public const string sceneNameArmyChess = "ArmyChess";
 
         private VoicePlayScp voicePlayScp;
-        private Transform menuButton;
+        private Transform menuImage;
     }
 }
