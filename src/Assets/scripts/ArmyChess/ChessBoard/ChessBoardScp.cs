@@ -1254,23 +1254,23 @@ public class ChessBoardScp : MonoBehaviour
         roles.CopyTo(rolesRed, 0);
         roles.CopyTo(rolesBlue, 0);
 
-        PieceScp.ROLE tmp_robe;
+        PieceScp.ROLE tmpRole;
         for (int i = 0; i < roles.Length; ++i)
         {
             int j = Random.Range(0, roles.Length);
             if (i != j)
             {
-                tmp_robe = rolesRed[i];
+                tmpRole = rolesRed[i];
                 rolesRed[i] = rolesRed[j];
-                rolesRed[j] = tmp_robe;
+                rolesRed[j] = tmpRole;
             }
 
             int k = Random.Range(0, roles.Length);
             if (i != k)
             {
-                tmp_robe = rolesBlue[i];
+                tmpRole = rolesBlue[i];
                 rolesBlue[i] = rolesBlue[k];
-                rolesBlue[k] = tmp_robe;
+                rolesBlue[k] = tmpRole;
             }
         }
 
@@ -1293,13 +1293,13 @@ public class ChessBoardScp : MonoBehaviour
                 PieceScp.CAMP camp;
                 PieceScp.ROLE role;
 
-                int rand_robe = Random.Range(0, 2);
-                if (rand_robe == 0 && numRed < roles.Length)
+                int randCamp = Random.Range(0, 2);
+                if (randCamp == 0 && numRed < roles.Length)
                 {
                     camp = PieceScp.CAMP.RED;
                     role = rolesRed[numRed++];
                 }
-                else if (rand_robe == 1 && numBlue < roles.Length)
+                else if (randCamp == 1 && numBlue < roles.Length)
                 {
                     camp = PieceScp.CAMP.BLUE;
                     role = rolesBlue[numBlue++];
