@@ -26,7 +26,6 @@ namespace ArmyChess
 
         public void ClearStat()
         {
-            int maxNum = 6;
             for (int i = 1; i <= maxNum; i++)
             {
                 foreach (var item in roleStatNameDict)
