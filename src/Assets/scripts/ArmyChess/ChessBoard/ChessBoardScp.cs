@@ -838,10 +838,9 @@ public class ChessBoardScp : MonoBehaviour
                 bool retFlag = BackPiece();
                 if (retFlag)
                 {
-                    int _undoCntPlayer = undoCntPlayer - 1;
-                    undoCntPlayer = _undoCntPlayer;
-                    virtualChessBoard.undoCntPlayer = _undoCntPlayer;
-                    undoButtonScp.SetUndoCount(_undoCntPlayer);
+                    undoCntPlayer = undoCntPlayer - 1;
+                    virtualChessBoard.undoCntPlayer = undoCntPlayer;
+                    undoButtonScp.SetUndoCount(undoCntPlayer);
                     drawPieceActionCnt = 0;
                     SaveChessBoard();
                 }
@@ -851,10 +850,9 @@ public class ChessBoardScp : MonoBehaviour
 
     public void ResetUndo()
     {
-        int _undoCntPlayer = 1;
-        undoCntPlayer = _undoCntPlayer;
-        virtualChessBoard.undoCntPlayer = _undoCntPlayer;
-        undoButtonScp.SetUndoCount(_undoCntPlayer);
+        undoCntPlayer = 1;
+        virtualChessBoard.undoCntPlayer = undoCntPlayer;
+        undoButtonScp.SetUndoCount(undoCntPlayer);
 
         drawPieceActionCnt = 0;
 
