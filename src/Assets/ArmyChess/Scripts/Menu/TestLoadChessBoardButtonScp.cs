@@ -9,7 +9,7 @@ namespace ArmyChess
 
         void Start()
         {
-            filePath = Application.persistentDataPath + "/ChessBoardRecord_Test.txt";
+            filePath = Application.persistentDataPath + "/" + TestSaveChessBoardButtonScp.fileName;
             chessBoardScp = GameObject.Find("ChessBoard").GetComponent<ChessBoardScp>();
         }
 

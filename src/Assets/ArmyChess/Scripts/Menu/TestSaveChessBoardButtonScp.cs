@@ -11,7 +11,7 @@ namespace ArmyChess
         // Start is called before the first frame update
         void Start()
         {
-            filePath = Application.persistentDataPath + "/ChessBoardRecord_Test.txt";
+            filePath = Application.persistentDataPath + "/" + fileName;
             chessBoardScp = GameObject.Find("ChessBoard").GetComponent<ChessBoardScp>();
         }
 
