@@ -1488,11 +1488,11 @@ namespace AIScp
                 VirtualPiece pieceFrom = pieces[rowFrom, colFrom];
                 PieceScp.ROLE roleFrom = pieceFrom.role;
                 Dictionary<string, int> visited = new Dictionary<string, int>();
-                return SearchDitieRoute2XX(roleFrom, rowFrom, colFrom, rowFrom, colFrom, rowTo, colTo, visited);
+                return SearchDitieRoute2(roleFrom, rowFrom, colFrom, rowFrom, colFrom, rowTo, colTo, visited);
             }
         }
 
-        private List<Vector2Int> SearchDitieRoute2XX(PieceScp.ROLE role, int rowPre, int colPre, int rowCur, int colCur, int rowTo, int colTo, Dictionary<string, int> d)
+        private List<Vector2Int> SearchDitieRoute2(PieceScp.ROLE role, int rowPre, int colPre, int rowCur, int colCur, int rowTo, int colTo, Dictionary<string, int> d)
         {
             d[PieceScp.GetKey(rowCur, colCur)] = 1;
             if (rowCur == rowTo && colCur == colTo)
@@ -1528,7 +1528,7 @@ namespace AIScp
                         continue;
                     }
                 }
-                List<Vector2Int> next = SearchDitieRoute2XX(role, rowCur, colCur, rowNeighbour, colNeighbour, rowTo, colTo, d);
+                List<Vector2Int> next = SearchDitieRoute2(role, rowCur, colCur, rowNeighbour, colNeighbour, rowTo, colTo, d);
                 if (next.Count > 0)
                 {
                     next.Insert(0, new Vector2Int(rowCur, colCur));
