@@ -262,9 +262,9 @@ public class ChessBoardScp : MonoBehaviour
                 string title;
                 string description;
 
-                int win = (int)StatisticScp.GetWin(gameMode);
-                int draw = (int)StatisticScp.GetDraw(gameMode);
-                int lose = (int)StatisticScp.GetLose(gameMode);
+                int win = StatisticScp.GetWin(gameMode);
+                int draw = StatisticScp.GetDraw(gameMode);
+                int lose = StatisticScp.GetLose(gameMode);
                 win++;
                 int cnt = win + draw + lose;
                 title = "恭喜胜利！";
@@ -838,10 +838,9 @@ public class ChessBoardScp : MonoBehaviour
                 bool retFlag = BackPiece();
                 if (retFlag)
                 {
-                    int _undoCntPlayer = undoCntPlayer - 1;
-                    undoCntPlayer = _undoCntPlayer;
-                    virtualChessBoard.undoCntPlayer = _undoCntPlayer;
-                    undoButtonScp.SetUndoCount(_undoCntPlayer);
+                    undoCntPlayer = undoCntPlayer - 1;
+                    virtualChessBoard.undoCntPlayer = undoCntPlayer;
+                    undoButtonScp.SetUndoCount(undoCntPlayer);
                     drawPieceActionCnt = 0;
                     SaveChessBoard();
                 }
@@ -851,10 +850,9 @@ public class ChessBoardScp : MonoBehaviour
 
     public void ResetUndo()
     {
-        int _undoCntPlayer = 1;
-        undoCntPlayer = _undoCntPlayer;
-        virtualChessBoard.undoCntPlayer = _undoCntPlayer;
-        undoButtonScp.SetUndoCount(_undoCntPlayer);
+        undoCntPlayer = 1;
+        virtualChessBoard.undoCntPlayer = undoCntPlayer;
+        undoButtonScp.SetUndoCount(undoCntPlayer);
 
         drawPieceActionCnt = 0;
 
@@ -1254,23 +1252,23 @@ public class ChessBoardScp : MonoBehaviour
         roles.CopyTo(rolesRed, 0);
         roles.CopyTo(rolesBlue, 0);
 
-        PieceScp.ROLE tmp_robe;
+        PieceScp.ROLE tmpRole;
         for (int i = 0; i < roles.Length; ++i)
         {
             int j = Random.Range(0, roles.Length);
             if (i != j)
             {
-                tmp_robe = rolesRed[i];
+                tmpRole = rolesRed[i];
                 rolesRed[i] = rolesRed[j];
-                rolesRed[j] = tmp_robe;
+                rolesRed[j] = tmpRole;
             }
 
             int k = Random.Range(0, roles.Length);
             if (i != k)
             {
-                tmp_robe = rolesBlue[i];
+                tmpRole = rolesBlue[i];
                 rolesBlue[i] = rolesBlue[k];
-                rolesBlue[k] = tmp_robe;
+                rolesBlue[k] = tmpRole;
             }
         }
 
@@ -1293,13 +1291,13 @@ public class ChessBoardScp : MonoBehaviour
                 PieceScp.CAMP camp;
                 PieceScp.ROLE role;
 
-                int rand_robe = Random.Range(0, 2);
-                if (rand_robe == 0 && numRed < roles.Length)
+                int randCamp = Random.Range(0, 2);
+                if (randCamp == 0 && numRed < roles.Length)
                 {
                     camp = PieceScp.CAMP.RED;
                     role = rolesRed[numRed++];
                 }
-                else if (rand_robe == 1 && numBlue < roles.Length)
+                else if (randCamp == 1 && numBlue < roles.Length)
                 {
                     camp = PieceScp.CAMP.BLUE;
                     role = rolesBlue[numBlue++];
