@@ -218,7 +218,6 @@ namespace CubeClear {
                 float ratio = Mathf.Abs(Mathf.Sin(theta)) * 0.2f + 1;
                 finger.transform.localScale = fingerScale * ratio;
                 
-                var deltaTime = Time.deltaTime;
                 float delta = Mathf.PI / 2 / (seconds / Time.deltaTime);
                 theta += delta;
                 yield return new WaitForSeconds(Time.deltaTime);
