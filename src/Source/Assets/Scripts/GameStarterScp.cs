@@ -32,7 +32,7 @@ public class GameStarterScp
 
     public static void StartOverGame(GAME game, GAMEMODE gameMode){
         CurrentGameMode = gameMode;
-        CubeClear.CubeClearPieceScp.InitText();
+        CubeClear.CubeClearPieceScp.InitTexture();
         PlayerPrefs.SetString("game", game.ToString());
         PlayerPrefs.SetString("game_mode", gameMode.ToString());
         

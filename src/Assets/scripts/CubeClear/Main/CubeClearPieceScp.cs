@@ -21,7 +21,7 @@ namespace CubeClear
         public int colour = EMPTY;
 
         // 每次开局前 (重新) 加载方块贴图
-        public static void InitText()
+        public static void InitTexture()
         {
             textures = new Texture[texturePath.Length];
             for (int i = 0; i < texturePath.Length; i++)
@@ -33,7 +33,7 @@ namespace CubeClear
         public void SetColour(int _colour)
         {
             if (textures == null)
-                InitText();
+                InitTexture();
             colour = _colour;
             GetComponent<MeshRenderer>().material.mainTexture = textures[colour + 1];
         }
