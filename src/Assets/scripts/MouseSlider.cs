@@ -12,13 +12,13 @@ namespace ToolsScp
         public static SlideDirection GetSlideDirection(Vector2 downPosScreen, Vector2 upPosScreen)
         {
             Vector3 dirVector = new Vector3(upPosScreen.x - downPosScreen.x, upPosScreen.y - downPosScreen.y, 0);
-            Vector3 xentor = Vector3.right;
-            Vector3 yentor = Vector3.up;
-            float an1 = Vector3.Angle(dirVector, xentor);
-            float an2 = Vector3.Angle(dirVector, yentor);
+            Vector3 xVector = Vector3.right;
+            Vector3 yVector = Vector3.up;
+            float an1 = Vector3.Angle(dirVector, xVector);
+            float an2 = Vector3.Angle(dirVector, yVector);
             SlideDirection resultDir = SlideDirection.NONE;
-            float sqrMagnitude = Mathf.Sqrt(Vector3.SqrMagnitude(dirVector));
-            if (sqrMagnitude < Screen.width / 6f)
+            float magnitude = Mathf.Sqrt(Vector3.SqrMagnitude(dirVector));
+            if (magnitude < Screen.width / 6f)
             {
                 resultDir = SlideDirection.NONE;
             }
