@@ -78,12 +78,12 @@ namespace AudioControl
             {
                 CallBack.IsReload = false;
                 IsReload = false;
-                StartCoroutine(wiat2());
+                StartCoroutine(WaitAndReload());
             }
         }
 
 
-        IEnumerator wiat2()
+        IEnumerator WaitAndReload()
 
         {
 
