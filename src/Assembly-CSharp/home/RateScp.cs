@@ -55,14 +55,14 @@ namespace Rate
             string path = dict[game];
             string url = null;
             string info = ToolsScp.Tools.ReadFile(path);
-            foreach (var file in info.Split('\n'))
+            foreach (var line in info.Split('\n'))
             {
-                string file2 = file.Trim();
-                if (file2.StartsWith("#") || string.IsNullOrEmpty(file2))
+                string trimmed = line.Trim();
+                if (trimmed.StartsWith("#") || string.IsNullOrEmpty(trimmed))
                 {
                     continue;
                 }
-                url = file2;
+                url = trimmed;
                 break;
             }
             return url;
