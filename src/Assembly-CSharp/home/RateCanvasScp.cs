@@ -120,7 +120,7 @@ namespace Rate
             string appId = PlayerPrefs.GetString("app_id");
             try
             {
-                Appirater.Appirater.Init(appId, 0, 0, -1, 2, false);
+                Appirater.Appirater.Init(appId, daysUntilPrompt, usesUntilPrompt, significantEventsUntilPrompt, timeBeforeReminding, debug);
                 StatisticScp.RecordRateInner();
             }
             catch
